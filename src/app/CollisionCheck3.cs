@@ -1,0 +1,530 @@
+using System;
+using Sce.PlayStation.Core;
+using Sce.PlayStation.Core.Audio;
+using Sce.PlayStation.Core.Environment;
+using Sce.PlayStation.Core.Imaging;
+using Sce.PlayStation.Core.Graphics;
+using Sce.PlayStation.Core.Input;
+using Sce.PlayStation.Framework;
+
+using TutoLib;
+
+namespace GardeRa
+{
+	public class CollisionCheck3 : GameActor
+	{
+		static public bool OnHit = false;
+		public CollisionCheck3(GameFrameworkSample gs, String name)
+			: base(gs, name)
+		{
+		}
+		
+		public override void Update()
+		{
+			if(gs.bossNum == GameFrameworkSample.BossNum.Last)
+			{
+				Player player = (Player)gs.Root.Search("Player");
+				Actor bullets = gs.Root.Search("bulletManager");
+				Actor highBullets = gs.Root.Search("highBulletManager");
+				Actor finishBullets = gs.Root.Search("finishBulletManager");
+				Actor ballManager = gs.Root.Search("ballManager");
+				Actor ballBulletManager = gs.Root.Search("ballBulletManager");
+				Actor boss4Manager = gs.Root.Search("boss4Manager");
+				Actor boss4ChildManager = gs.Root.Search("boss4ChildManager");
+				Actor enemyBulletManager = gs.Root.Search("enemyBulletManager");
+				Actor bossBulletManager4 = gs.Root.Search("bossBullet4Manager");
+				Actor bossLaserManager = gs.Root.Search("bossLaserManager");
+				Actor bossPlasmaManager = gs.Root.Search("plasmaManager");
+				Actor itemManager = gs.Root.Search("itemManager");
+				Actor effManager= gs.Root.Search("effectManager");
+				Actor itemGetManager = gs.Root.Search("itemGetManager");
+				
+				//ボスとハイパー弾の衝突判定
+				foreach(HighBullet highBullet in highBullets.Children)
+				{
+					if(highBullet.Status == ActorStatus.Normal)
+					{
+						foreach(Boss4 test in boss4Manager.Children)
+						{
+							if(test.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(highBullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+								{
+									if(Math.Abs(highBullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+									{
+										highBullet.Status = ActorStatus.Die;
+										test.Sprite.HP -= 10;
+										Global.bossLife = test.Sprite.HP;
+										if(test.Sprite.HP <= 0)
+										{
+											test.Status = ActorStatus.Die;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+											for(int i = 0; i < 10; i++)
+											{
+												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+											}
+											gs.Score += 1000;
+											gs.Bullets += 1;
+											gs.NumShips += 1;
+											gs.soundPlayerExplosion.Play();
+											Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+                                            BossDead boss = new BossDead(gs, gs.bossNum);
+										}
+									}
+								}
+							}
+						}
+						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
+						{
+							if(boss4Child.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(highBullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
+								{
+									if(Math.Abs(highBullet.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
+									{
+										highBullet.Status = ActorStatus.Die;
+										boss4Child.Sprite.HP -= 10;
+										if(boss4Child.Sprite.HP <= 0)
+										{
+											boss4Child.Status = ActorStatus.Die;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
+											gs.Score += 100;
+											gs.soundPlayerExplosion.Play();
+											Boss4.ChildDead = true;
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				
+				//ボスとファイナルの衝突判定
+				foreach(FinishBullet finishBullet in finishBullets.Children)
+				{
+					if(finishBullet.Status == ActorStatus.Normal)
+					{
+						foreach(Boss4 test in boss4Manager.Children)
+						{
+							if(test.Status == ActorStatus.Normal)
+							{
+								if(!(OnHit))
+								{
+									if(Math.Abs(test.Sprite.Position.X - finishBullet.Sprite.Position.X) <= 6.0f)
+									{
+										test.Sprite.HP -= 1000;
+										Global.bossLife = test.Sprite.HP;
+										OnHit = true;
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+									}
+								}
+								if(test.Sprite.HP <= 0)
+								{
+									test.Status = ActorStatus.Die;
+									effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+									for(int i = 0; i < 10; i++)
+									{
+										gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+									}
+									gs.Score += 1000;
+									gs.Bullets += 1;
+									gs.NumShips += 1;
+									gs.soundPlayerExplosion.Play();
+									Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+                                    BossDead boss = new BossDead(gs, gs.bossNum);
+								}
+							}
+						}
+						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
+						{
+							if(boss4Child.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(finishBullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
+								{
+									boss4Child.Sprite.HP -= 450;
+									if(boss4Child.Sprite.HP <= 0)
+									{
+										boss4Child.Status = ActorStatus.Die;
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
+										gs.Score += 100;
+										gs.soundPlayerExplosion.Play();
+										Boss4.ChildDead = true;
+									}
+								}
+							}
+						}
+						foreach(EnemyBullet enemyBullet in enemyBulletManager.Children)
+						{
+							if((enemyBullet.Status == ActorStatus.Normal)
+								&&(Math.Abs(finishBullet.Sprite.Position.X - enemyBullet.Sprite.Position.X) < 10.0f))
+							{
+								enemyBullet.Status = ActorStatus.Die;
+								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
+									gs.textureItemGet, new Vector3(enemyBullet.Sprite.Position.X,
+									enemyBullet.Sprite.Position.Y, 0.3f)));
+								gs.Score += 10;
+							}
+						}
+						foreach(BossLaser bossLaser in bossLaserManager.Children)
+						{
+							if((bossLaser.Status == ActorStatus.Normal) 
+								&&(Math.Abs(finishBullet.Sprite.Position.X - bossLaser.Sprite.Position.X) < 10.0f))
+							{
+								bossLaser.Status = ActorStatus.Die;
+								gs.Score += 10;
+							}
+						}
+						foreach(BossPlasma bossPlasma in bossPlasmaManager.Children)
+						{
+							if((bossPlasma.Status == ActorStatus.Normal) 
+								&&(Math.Abs(finishBullet.Sprite.Position.X - bossPlasma.Sprite.Position.X) < 3.0f))
+							{
+								bossPlasma.Status = ActorStatus.Die;
+								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
+									gs.textureItemGet, new Vector3(bossPlasma.Sprite.Position.X,
+									bossPlasma.Sprite.Position.Y, 0.3f)));
+								gs.Score += 10;
+							}
+						}
+						
+						foreach(Item item in itemManager.Children)
+						{
+							if((item.Status == ActorStatus.Normal) 
+								&&(Math.Abs(finishBullet.Sprite.Position.X - item.Sprite.Position.X) < 10.0f))
+							{
+								item.Status = ActorStatus.Die;
+								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
+									gs.textureItemGet, new Vector3(item.Sprite.Position.X,
+									item.Sprite.Position.Y, 0.3f)));
+								gs.Score += 10;
+							}
+						}
+						
+						foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
+						{
+							if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.BossLaser)
+								&&(Math.Abs(finishBullet.Sprite.Position.X - bul2.Sprite.Position.X) < 10.0f))
+							{
+								bul2.Status = ActorStatus.Die;
+								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
+									gs.textureItemGet, new Vector3(bul2.Sprite.Position.X,
+									bul2.Sprite.Position.Y, 0.3f)));
+								gs.Score += 10;
+							}
+						}
+					}
+				}
+				
+				//ボスと弾の衝突判定
+				foreach(Bullet bullet in bullets.Children)
+				{
+					if(bullet.Status == ActorStatus.Normal)
+					{
+						foreach(Boss4 test in boss4Manager.Children)
+						{
+							if(test.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(bullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+								{
+									if(Math.Abs(bullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+									{
+										bullet.Status = ActorStatus.Die;
+										test.Sprite.HP -= 15;
+										Global.bossLife = test.Sprite.HP;
+										if(test.Sprite.HP <= 0)
+										{
+											test.Status = ActorStatus.Die;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+											for(int i = 0; i < 10; i++)
+											{
+												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+											}
+											gs.Score += 1000;
+											gs.Bullets++;
+											gs.NumShips++;
+											gs.soundPlayerExplosion.Play();
+											Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+                                            BossDead boss = new BossDead(gs, gs.bossNum);
+										}
+									}
+								}
+							}
+						}
+						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
+						{
+							if(boss4Child.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(bullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
+								{
+									if(Math.Abs(bullet.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
+									{
+										bullet.Status = ActorStatus.Die;
+										boss4Child.Sprite.HP -= 10;
+										if(boss4Child.Sprite.HP <= 0)
+										{
+											boss4Child.Status = ActorStatus.Die;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
+											gs.Score += 100;
+											gs.soundPlayerExplosion.Play();
+											Boss4.ChildDead = true;
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				
+				//ボスとボール弾の衝突判定
+				foreach(BallBullet bullet in ballBulletManager.Children)
+				{
+					if(bullet.Status == ActorStatus.Normal)
+					{
+						foreach(Boss4 test in boss4Manager.Children)
+						{
+							if(test.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(bullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+								{
+									if(Math.Abs(bullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+									{
+										bullet.Status = ActorStatus.Die;
+										test.Sprite.HP -= 3;
+										Global.bossLife = test.Sprite.HP;
+										if(test.Sprite.HP <= 0)
+										{
+											test.Status = ActorStatus.Die;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+											for(int i = 0; i < 10; i++)
+											{
+												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+											}
+											gs.Score += 1000;
+											gs.Bullets += 1;
+											gs.NumShips += 1;
+											gs.soundPlayerExplosion.Play();
+											Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+										}
+									}
+								}
+							}
+						}
+						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
+						{
+							if(boss4Child.Status == ActorStatus.Normal)
+							{
+								if(Math.Abs(bullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
+								{
+									if(Math.Abs(bullet.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
+									{
+										bullet.Status = ActorStatus.Die;
+										boss4Child.Sprite.HP -= 10;
+										if(boss4Child.Sprite.HP <= 0)
+										{
+											boss4Child.Status = ActorStatus.Die;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
+											gs.Score += 100;
+											gs.soundPlayerExplosion.Play();
+											Boss4.ChildDead = true;
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				
+				
+				//ボールとアイテムの衝突判定
+				foreach(Ball ball in ballManager.Children)
+				{
+					foreach(Item item in itemManager.Children)
+					{
+						if((item.Status == ActorStatus.Normal) 
+							&&(Math.Abs(ball.Sprite.Position.X - item.Sprite.Position.X) < 30.0f)
+							&&(Math.Abs(ball.Sprite.Position.Y - item.Sprite.Position.Y) < 30.0f))
+						{
+							item.Status = ActorStatus.Die;
+							gs.Score += 10;
+						}
+					}
+					foreach(Boss4 test in boss4Manager.Children)
+					{
+						if(test.Status == ActorStatus.Normal)
+						{
+							if(Math.Abs(ball.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+							{
+								if(Math.Abs(ball.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+								{
+									test.Sprite.HP--;
+									Global.bossLife = test.Sprite.HP;
+									if(test.Sprite.HP <= 0)
+									{
+										test.Status = ActorStatus.Die;
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+										for(int i = 0; i < 10; i++)
+										{
+											gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+										}
+										gs.Score += 1000;
+										gs.Bullets += 1;
+										gs.NumShips += 1;
+										gs.soundPlayerExplosion.Play();
+										Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+									}
+								}
+							}
+						}
+					}
+					foreach(Boss4Child boss4Child in boss4ChildManager.Children)
+					{
+						if(boss4Child.Status == ActorStatus.Normal)
+						{
+							if(Math.Abs(ball.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
+							{
+								if(Math.Abs(ball.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
+								{
+									boss4Child.Sprite.HP -= 10;
+									if(boss4Child.Sprite.HP <= 0)
+									{
+										boss4Child.Status = ActorStatus.Die;
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
+										gs.Score += 100;
+										gs.soundPlayerExplosion.Play();
+										Boss4.ChildDead = true;
+									}
+								}
+							}
+						}
+					}
+				}
+				
+				if(player.playerStatus == Player.PlayerStatus.Normal)
+				{
+					//プレイヤーとアイテムの衝突判定
+					foreach(Item item in itemManager.Children)
+					{
+						if((item.Status == ActorStatus.Normal) 
+							&&(Math.Abs(player.Sprite.Position.X - item.Sprite.Position.X) < 45.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - item.Sprite.Position.Y) < 45.0f))
+						{
+							item.Status = ActorStatus.Die;
+							gs.Score += 10;
+						}
+					}
+					
+					//プレイヤーとボスとの当たり判定
+					foreach(Boss4 test in boss4Manager.Children)
+					{
+						if((test.Status == ActorStatus.Normal) 
+							&&(Math.Abs(player.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - test.Sprite.Position.Y) < 48.0f))
+						{
+							test.Sprite.HP -= 100;
+							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
+							player.playerStatus = Player.PlayerStatus.Explosion;
+							gs.soundPlayerExplosion.Play();
+							gs.NumShips -= 1;
+						}
+					}
+					
+					foreach(Boss4Child boss4Child in boss4ChildManager.Children)
+					{
+						if(boss4Child.Status == ActorStatus.Normal)
+						{
+							if(Math.Abs(player.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
+							{
+								if(Math.Abs(player.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
+								{
+									boss4Child.Sprite.HP -= 100;
+									player.playerStatus = Player.PlayerStatus.Explosion;
+									gs.soundPlayerExplosion.Play();
+									gs.NumShips--;
+									if(boss4Child.Sprite.HP <= 0)
+									{
+										boss4Child.Status = ActorStatus.Die;
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
+										gs.Score += 100;
+										gs.soundPlayerExplosion.Play();
+										Boss4.ChildDead = true;
+									}
+								}
+							}
+						}
+					}
+					
+					//プレイヤーと弾の当たり判定
+					foreach(EnemyBullet bul in enemyBulletManager.Children)
+					{
+						if((bul.Status == ActorStatus.Normal) 
+							&&(Math.Abs(player.Sprite.Position.X - bul.Sprite.Position.X) < 16.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - bul.Sprite.Position.Y) < 16.0f))
+						{
+							bul.Status = ActorStatus.Die;
+							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
+							player.playerStatus = Player.PlayerStatus.Explosion;
+							gs.soundPlayerExplosion.Play();
+							gs.NumShips -= 1;
+						}
+					}
+					
+					//プレイヤーとボスの弾の当たり判定(ビーム以外)
+					foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
+					{
+						if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.BossLaser)
+							&&(Math.Abs(player.Sprite.Position.X - bul2.Sprite.Position.X) <= 12.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - bul2.Sprite.Position.Y) <= 12.0f))
+						{
+							bul2.Status = ActorStatus.Die;
+							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
+							player.playerStatus = Player.PlayerStatus.Explosion;
+							gs.soundPlayerExplosion.Play();
+							gs.NumShips -= 1;
+						}
+					}
+					
+					//プレイヤーとレーザーの当たり判定
+					foreach(BossLaser bul3 in bossLaserManager.Children)
+					{
+						if((bul3.Status == ActorStatus.Normal) && (bul3.Sprite.Scale.Y >= 5.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - bul3.Sprite.Position.Y) <= 50.0f))
+						{
+							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
+							player.playerStatus = Player.PlayerStatus.Explosion;
+							gs.soundPlayerExplosion.Play();
+							gs.NumShips -= 1;
+						}
+					}
+					
+					//プレイヤーとプラズマの当たり判定
+					foreach(BossPlasma bul4 in bossPlasmaManager.Children)
+					{
+						if((bul4.Status == ActorStatus.Normal) && (bul4.Sprite.Scale.X >= 3.0f)
+							&&((Math.Pow(player.Sprite.Position.X - bul4.Sprite.Position.X,2)) <= (40.0f*40.0f)+(50.0f*50.0f))
+							&&((Math.Pow(player.Sprite.Position.Y - bul4.Sprite.Position.Y,2)) <= (40.0f*40.0f)+(50.0f*50.0f)))
+						{
+							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
+							player.playerStatus = Player.PlayerStatus.Explosion;
+							gs.soundPlayerExplosion.Play();
+							gs.NumShips -= 1;
+						}
+					}
+					//プレイヤーが画面の右側に行くときにアイテムをなくす
+					if(player.Sprite.Position.X > gs.rectScreen.Width/4*3)
+					{
+						foreach(Item item in itemManager.Children)
+						{
+							item.Status = ActorStatus.Die;
+							itemGetManager.AddChild(new ItemGet(gs, "itemGet",
+								gs.textureItemGet, new Vector3(item.Sprite.Position.X,
+								item.Sprite.Position.Y, 0.3f)));
+							gs.Score += 10;
+						}
+					}
+				}
+				
+				base.Update();
+			}
+		}
+	}
+}
