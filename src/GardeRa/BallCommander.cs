@@ -1,5 +1,4 @@
 using Sce.PlayStation.Core;
-using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.Core.Graphics;
 
 using Tutorial.Utility;

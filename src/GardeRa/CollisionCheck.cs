@@ -16,7 +16,7 @@ namespace GardeRa
 		}
 		public override void Update ()
 		{
-			if(gs.bossNum == GameFrameworkSample.BossNum.None || gs.bossNum == GameFrameworkSample.BossNum.Second)
+			if(gs.bossNum == GameFrameworkSample.BossNum.First || gs.bossNum == GameFrameworkSample.BossNum.Second)
 			{
 				var player = (Player)gs.Root.Search("Player");
 			

@@ -3,10 +3,7 @@ using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.Core.Environment;
-using Sce.PlayStation.HighLevel.GameEngine2D.Base;
-using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.UI;
-using Sce.PlayStation.HighLevel.GameEngine2D.Scene;
 using Sce.PlayStation.Framework;
 
 namespace GardeRa

@@ -3,13 +3,11 @@ using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.Core.Imaging;
-using Sce.PlayStation.HighLevel.GameEngine2D;
 using Tutorial.Utility;
 using Sce.PlayStation.Core.Environment;
 
 using Sce.PlayStation.HighLevel.UI;
 using Sce.PlayStation.Framework;
-using Sce.PlayStation.HighLevel.JsonHelper;
 
 namespace GardeRa
 {

@@ -1,6 +1,5 @@
 using System;
 using Sce.PlayStation.Core;
-using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.Core.Graphics;
 
 using Tutorial.Utility;

@@ -7,7 +7,6 @@ using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.Framework;
 
-using TutoLib;
 
 namespace GardeRa
 {
@@ -67,7 +66,7 @@ namespace GardeRa
 											gs.Bullets += 1;
 											gs.NumShips += 1;
 											gs.soundPlayerExplosion.Play();
-											Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+											Global.enemyCommander = gs.dif.enemyCommF;
                                             BossDead boss = new BossDead(gs, gs.bossNum);
 										}
 									}
@@ -130,7 +129,7 @@ namespace GardeRa
 									gs.Bullets += 1;
 									gs.NumShips += 1;
 									gs.soundPlayerExplosion.Play();
-									Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+									Global.enemyCommander = gs.dif.enemyCommF;
                                     BossDead boss = new BossDead(gs, gs.bossNum);
 								}
 							}
@@ -202,7 +201,7 @@ namespace GardeRa
 						
 						foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
 						{
-							if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.BossLaser)
+							if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.Second)
 								&&(Math.Abs(finishBullet.Sprite.Position.X - bul2.Sprite.Position.X) < 10.0f))
 							{
 								bul2.Status = ActorStatus.Die;
@@ -243,7 +242,7 @@ namespace GardeRa
 											gs.Bullets++;
 											gs.NumShips++;
 											gs.soundPlayerExplosion.Play();
-											Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+											Global.enemyCommander = gs.dif.enemyCommF;
                                             BossDead boss = new BossDead(gs, gs.bossNum);
 										}
 									}
@@ -303,7 +302,7 @@ namespace GardeRa
 											gs.Bullets += 1;
 											gs.NumShips += 1;
 											gs.soundPlayerExplosion.Play();
-											Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+											Global.enemyCommander = gs.dif.enemyCommF;
 										}
 									}
 								}
@@ -370,7 +369,7 @@ namespace GardeRa
 										gs.Bullets += 1;
 										gs.NumShips += 1;
 										gs.soundPlayerExplosion.Play();
-										Global.enemyCommander = (bool[])gs.dif.enemyCommF.Clone();
+										Global.enemyCommander = gs.dif.enemyCommF;
 									}
 								}
 							}
@@ -471,7 +470,7 @@ namespace GardeRa
 					//プレイヤーとボスの弾の当たり判定(ビーム以外)
 					foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
 					{
-						if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.BossLaser)
+						if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.Second)
 							&&(Math.Abs(player.Sprite.Position.X - bul2.Sprite.Position.X) <= 12.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul2.Sprite.Position.Y) <= 12.0f))
 						{

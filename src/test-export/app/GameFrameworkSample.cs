@@ -8,7 +8,6 @@ using Sce.PlayStation.Core.Imaging;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.HighLevel.UI;
 
-using Sce.PlayStation.HighLevel.JsonHelper;
 
 using Sce.PlayStation.Framework;
 

@@ -5,7 +5,6 @@ using Sce.PlayStation.Core.Input;
 
 using Sce.PlayStation.Framework;
 
-using Sce.PlayStation.HighLevel.JsonHelper;
 
 using Tutorial.Utility;
 

@@ -2,11 +2,9 @@ using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
 
-using Sce.PlayStation.HighLevel.GameEngine2D;
-using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 
 using Tutorial.Utility;
-using Sce.PlayStation.Framework.Actor;
+using Sce.PlayStation.Framework;
 
 namespace GardeRa
 {
