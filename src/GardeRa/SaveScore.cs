@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace GardeRa
+{
+	// スコアの保存と読み込み（/Documents/ の XML ファイル）
+	public class SaveScore
+	{
+		public enum SaveOrLoad
+		{
+			Save,	// 読み込んでスコアを加え、書き戻す
+			Load,	// 読み込むだけ
+		}
+
+		// 決まった数の枠。0 は空き
+		public class Scores
+		{
+			public int[] _score = new int[Slots];
+			public DateTime[] _dateTime = new DateTime[Slots];
+		}
+
+		public const int Slots = 10;
+		public const string FileName = "/Documents/score.xml";
+
+		public Scores scoresObj1;
+
+		public SaveScore(int score, SaveOrLoad saveOrLoad)
+		{
+			var serializer = new XmlSerializer(typeof(Scores));
+			if (File.Exists(FileName))
+			{
+				using (var stream = File.OpenRead(FileName))
+					scoresObj1 = (Scores)serializer.Deserialize(stream);
+			}
+			else
+			{
+				scoresObj1 = new Scores();	// まだスコアがない
+			}
+
+			if (saveOrLoad == SaveOrLoad.Save)
+			{
+				// 空きの枠、なければこのスコアより低い枠のうち一番低いものに入れる
+				int slot = Array.IndexOf(scoresObj1._score, 0);
+				if (slot < 0)
+				{
+					int lowest = 0;
+					for (int i = 1; i < scoresObj1._score.Length; i++)
+					{
+						if (scoresObj1._score[i] < scoresObj1._score[lowest])
+							lowest = i;
+					}
+					if (scoresObj1._score[lowest] < score)
+						slot = lowest;
+				}
+				if (slot >= 0)
+				{
+					scoresObj1._score[slot] = score;
+					scoresObj1._dateTime[slot] = DateTime.Now;
+				}
+
+				Directory.CreateDirectory(Path.GetDirectoryName(FileName));
+				using (var stream = File.Create(FileName))
+					serializer.Serialize(stream, scoresObj1);
+			}
+		}
+	}
+}
