@@ -418,6 +418,7 @@ namespace GardeRa
 									gs.NumShips++;
 									gs.soundPlayerExplosion.Play();
 									Global.enemyCommander=gs.dif.enemyCommF;
+									var b=new BossDead(gs,gs.bossNum);
 								}
 							}
 						}

@@ -602,6 +602,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 									
 									Global.enemyCommander = gs.dif.enemyCommF;
+									BossDead bossDead = new BossDead(this.gs, gs.bossNum);
 								}
 							}
 						}
@@ -706,6 +707,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 									
 									Global.enemyCommander = gs.dif.enemyCommF;
+									BossDead bossDead = new BossDead(this.gs, gs.bossNum);
 								}
 							}
 						}

@@ -303,6 +303,7 @@ namespace GardeRa
 											gs.NumShips += 1;
 											gs.soundPlayerExplosion.Play();
 											Global.enemyCommander = gs.dif.enemyCommF;
+											BossDead boss = new BossDead(gs, gs.bossNum);
 										}
 									}
 								}
@@ -370,6 +371,7 @@ namespace GardeRa
 										gs.NumShips += 1;
 										gs.soundPlayerExplosion.Play();
 										Global.enemyCommander = gs.dif.enemyCommF;
+										BossDead boss = new BossDead(gs, gs.bossNum);
 									}
 								}
 							}
