@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using GardeRa;
 using Sce.PlayStation.Core.Environment;
 using Sce.PlayStation.Core.Graphics;
@@ -16,7 +17,7 @@ namespace GardeRa.Tests
 	// each frame one line of pad input through the stand-in's standard input.
 	public static class Play
 	{
-		public static GameFrameworkSample Start()
+		public static GameFrameworkSample Start(bool keepScores = false)
 		{
 			BossCommander.counter = 0;
 			Boss3Commander.counter = 0;
@@ -29,7 +30,9 @@ namespace GardeRa.Tests
 			Boss4.ChildDead = true;
 			Boss4Bullet.laseDead = true;
 			Enemy2Commander.FromTop = false;
-			if (File.Exists(SaveScore.FileName))
+			foreach (Type type in typeof(GameFrameworkSample).Assembly.GetTypes())
+				type.GetField("cnt", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, 0);
+			if (!keepScores && File.Exists(SaveScore.FileName))
 				File.Delete(SaveScore.FileName);
 
 			var gs = new GameFrameworkSample();
@@ -77,6 +80,23 @@ namespace GardeRa.Tests
 			for (int i = (int)GameFrameworkSample.Difficult.Normal; i > (int)level; i--)
 				gs.Choose("Up");
 			gs.Press("Enter");
+		}
+
+		// Plays empty frames until the condition holds; fails past the frames given.
+		public static void Until(this GameFrameworkSample gs, Func<bool> condition, int frames, string buttons = "")
+		{
+			for (int i = 0; !condition(); i++)
+			{
+				Assert.True(i < frames, "not reached within " + frames + " frames");
+				gs.Frames(buttons);
+			}
+		}
+
+		// Moves the ship up or down to the height given.
+		public static void SteerTo(this GameFrameworkSample gs, float y, string buttons = "")
+		{
+			float dy = y - gs.Player().Sprite.Position.Y;
+			gs.Hold((dy < 0 ? "Up " : "Down ") + buttons, (int)(Math.Abs(dy) / 4));
 		}
 
 		public static Actor[] Under(this GameFrameworkSample gs, string manager)

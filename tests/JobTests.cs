@@ -1,0 +1,295 @@
+using System.Linq;
+using Sce.PlayStation.Core.Audio;
+using Sce.PlayStation.Framework;
+using Xunit;
+using Step = GardeRa.GameFrameworkSample.StepType;
+using Level = GardeRa.GameFrameworkSample.Difficult;
+
+namespace GardeRa.Tests
+{
+	// One test for each job in shared/jobs.md, played through the pad.
+	public class JobTests
+	{
+		[Fact]
+		public void Start()
+		{
+			var gs = Play.Start();
+
+			Assert.Equal(Step.Opening, gs.Step);
+			Assert.Equal("sound/Top.mp3", gs.Bgm());
+			Assert.Contains("resources/SimpleShooting.png", gs.Shown());
+			Assert.Contains("resources/PressStart.png", gs.Shown());
+			Assert.NotNull(gs.Root.Search("collisionCheck3"));
+			Assert.Equal(20, gs.Under("starManager").Length);
+		}
+
+		[Fact]
+		public void TitleToMenu()
+		{
+			var gs = Play.Start();
+			gs.Press("Start");
+
+			Assert.Equal(Step.Menu, gs.Step);
+			Assert.Contains("resources/Menu.png", gs.Shown());
+			Assert.Contains("resources/Finger.png", gs.Shown());
+			Assert.Equal(SoundStatus.Playing, gs.soundPlayerButton.Status);
+		}
+
+		[Fact]
+		public void Menu()
+		{
+			var gs = Play.Start();
+			gs.Press("Enter");
+			float top = gs.Drawn("resources/Finger.png").Y;
+			float row = (gs.textureMenu.Height + 12) / 3;
+
+			gs.Choose("Down");
+			Assert.Equal(top + row, gs.Drawn("resources/Finger.png").Y);
+			gs.Choose("Down");
+			gs.Choose("Down");	// 3 items: the finger stays on the last
+			Assert.Equal(top + 2 * row, gs.Drawn("resources/Finger.png").Y);
+			gs.Choose("Up");
+			Assert.Equal(top + row, gs.Drawn("resources/Finger.png").Y);
+
+			gs.Press("Back");
+			Assert.Equal(Step.Opening, gs.Step);
+		}
+
+		[Fact]
+		public void Difficulty()
+		{
+			var gs = Play.Start();
+			gs.Press("Enter");
+			gs.Press("Enter");
+			Assert.Equal(Step.Difficulty, gs.Step);
+			Assert.Contains("resources/Difficulty.png", gs.Shown());
+			gs.Press("Back");
+			Assert.Equal(Step.Menu, gs.Step);
+
+			gs.Press("Enter");
+			gs.Choose("Down");
+			gs.Choose("Down");
+			gs.Choose("Down");	// 5 levels: Hell is the last
+			gs.Press("Enter");
+
+			Assert.Equal(Step.GamePlay, gs.Step);
+			Assert.Equal(Level.Hell, gs.difficult);
+			var d = gs.dif;
+			Assert.Equal(new[] { d.enemyComm[4], d.enemy3Comm[4], d.enemyB[4], d.enemy2B[4], d.enemyHP[4],
+				d.boss1HP[4], d.boss2HP[4], d.boss3HP[4], d.boss4HP[4], d.boss1Comm[4], d.ball2Comm[4],
+				d.boss3Comm[4], d.ball1Comm[4], d.ball2Comm[4], d.bulletComm[4] },
+				new[] { d.enemyCommF, d.enemy3CommF, d.enemyBF, d.enemy2BF, d.enemyHPF,
+				d.boss1HPF, d.boss2HPF, d.boss3HPF, d.boss4HPF, d.boss1CommF, d.boss2CommF,
+				d.boss3CommF, d.ball1CommF, d.ball2CommF, d.bulletCommF });
+			Assert.Equal(d.enemyComm[4], Global.enemyCommander);
+			Assert.Equal("sound/Game.mp3", gs.Bgm());
+			Assert.Equal((10, 5, 0), (gs.NumShips, gs.Bullets, gs.Score));
+			Assert.Equal(Player.PlayerStatus.Invincible, gs.Player().playerStatus);
+			Assert.Equal(Actor.ActorStatus.Action, gs.Player().Status);
+		}
+
+		[Fact]
+		public void Move()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			var ship = gs.Player().Sprite;
+			float x = ship.Position.X;
+
+			gs.Hold("Right", 10);
+			Assert.Equal(x + 40, ship.Position.X);
+			gs.Hold("Right R", 10);
+			Assert.Equal(x + 100, ship.Position.X);
+			gs.Hold("Right L", 10);
+			Assert.Equal(x + 120, ship.Position.X);
+			gs.Hold("Down", 40);
+			Assert.Equal(gs.rectScreen.Height - ship.Height / 2, ship.Position.Y);
+		}
+
+		[Fact]
+		public void Shot()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+
+			int before = gs.Under("bulletManager").Length;	// Enter, which started play, shoots too
+			gs.Hold("Square", 20);
+			Assert.Equal(before + 2, gs.Under("bulletManager").Length);
+			Assert.Equal(SoundStatus.Playing, gs.soundPlayerBullet.Status);
+
+			gs.Score = gs.dif.bulletCommF;	// reached in play by shooting enemies down
+			gs.Hold("Square", 10);
+			var three = gs.Under("bulletManager").Skip(before + 2).Select(b => ((GameActor)b).Sprite.Position.Y);
+			float y = gs.Player().Sprite.Position.Y;
+			Assert.Equal(new[] { y + 30, y - 30, y }, three);
+		}
+
+		[Fact]
+		public void HyperShot()
+		{
+			var gs = Play.Start();
+			gs.StartPlay(Level.Heaven);
+			Assert.Single(gs.Under("waitHighBullet"));	// charged from the start
+
+			gs.Press("Triangle");
+			Assert.Equal(32, gs.Under("highBulletManager").Length);
+			gs.Hold("", 200);
+			gs.Press("Triangle");
+			Assert.Empty(gs.Under("highBulletManager"));	// the first ring has left, no new one
+			Assert.Empty(gs.Under("waitHighBullet"));
+
+			// recharged after 3600 frames: dodging meanwhile
+			for (int i = 0; i < 3600 && gs.Under("waitHighBullet").Length == 0; i++)
+				gs.Frames(i / 120 % 2 == 0 ? "Square Up" : "Square Down");
+			Assert.Single(gs.Under("waitHighBullet"));
+			gs.Frames("Triangle");
+			Assert.Equal(32, gs.Under("highBulletManager").Length);
+		}
+
+		[Fact]
+		public void FinishBeam()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			gs.Until(() => gs.Under("enemyManager").Length >= 3, 300);
+			var enemies = gs.Under("enemyManager");
+			int score = gs.Score;
+
+			gs.Press("Back");
+			Assert.Single(gs.Under("finishBulletManager"));
+			Assert.Equal(gs.rectScreen.Height, ((GameActor)gs.Under("finishBulletManager")[0]).Sprite.Scale.Y * gs.textureFinishBullet.Height, 0);
+			gs.Press("Back");	// one beam at a time
+			Assert.Single(gs.Under("finishBulletManager"));
+			Assert.Equal(4, gs.Bullets);
+
+			gs.Until(() => gs.Under("finishBulletManager").Length == 0, 400);
+			Assert.All(enemies, e => Assert.Equal(Actor.ActorStatus.Dead, e.Status));
+			Assert.True(gs.Score >= score + 100 * enemies.Length);
+		}
+
+		[Fact]
+		public void OptionBalls()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			gs.Score = gs.dif.ball1CommF;	// reached in play by shooting enemies down
+			gs.Hold("", 12);
+			var ball = (Ball)Assert.Single(gs.Under("ballManager"));
+			Assert.NotEmpty(gs.Under("ballBulletManager"));
+			Assert.Equal(60, Distance(ball, gs.Player()), 1);
+			gs.Hold("L", 2);
+			Assert.Equal(30, Distance(ball, gs.Player()), 1);
+
+			gs.Score = gs.dif.ball2CommF;
+			gs.Frames("");
+			Assert.Equal(2, gs.Under("ballManager").Length);
+		}
+
+		static float Distance(GameActor a, GameActor b)
+		{
+			float dx = a.Sprite.Position.X - b.Sprite.Position.X, dy = a.Sprite.Position.Y - b.Sprite.Position.Y;
+			return (float)System.Math.Sqrt(dx * dx + dy * dy);
+		}
+
+		// Waits for an enemy, flies to its height and shoots until it is down.
+		static void ShootDownAnEnemy(GameFrameworkSample gs)
+		{
+			gs.Until(() => gs.Under("enemyManager").Length > 0, 300);
+			var enemy = (GameActor)gs.Under("enemyManager")[0];
+			gs.SteerTo(enemy.Sprite.Position.Y, "Left");
+			gs.Until(() => enemy.Status == Actor.ActorStatus.Dead, 300, "Square");
+		}
+
+		[Fact]
+		public void Enemies()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			ShootDownAnEnemy(gs);
+			Assert.Equal(100, gs.Score);
+			Assert.Single(gs.Under("itemManager"));
+			Assert.Contains(gs.Under("effectManager"), a => a is Explosion);
+
+			gs.Until(() => gs.Under("enemyBulletManager").Length > 0, 300);
+			gs.Until(() => gs.Under("enemy3Manager").Length == 3, 600);
+			Assert.Empty(gs.Under("enemy2Manager"));
+			gs.Score = 1000;	// reached in play by shooting enemies down
+			gs.Until(() => gs.Under("enemy2Manager").Length > 0, 200);
+		}
+
+		[Fact]
+		public void Items()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			ShootDownAnEnemy(gs);
+			var item = gs.Under("itemManager").Single();
+			int score = gs.Score;
+
+			gs.Until(() => gs.Player().Sprite.Position.X > gs.rectScreen.Width / 4 * 3, 300, "Right");
+			gs.Frames("");
+			Assert.Equal(Actor.ActorStatus.Dead, item.Status);
+			Assert.NotEmpty(gs.Under("itemGetManager"));
+			Assert.True(gs.Score >= score + 10);
+		}
+
+		[Fact]
+		public void ShipHit()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			gs.Until(() => gs.NumShips < 10, 1000);
+
+			Assert.Equal(9, gs.NumShips);
+			Assert.Equal(Player.PlayerStatus.Explosion, gs.Player().playerStatus);
+			Assert.Contains(gs.Under("effectManager"), a => a is Explosion);
+			gs.Hold("", 61);
+			Assert.Equal(Player.PlayerStatus.Invincible, gs.Player().playerStatus);
+			Assert.Contains("resources/Player.png", gs.Shown());
+		}
+
+		// Flies left of the boss at its height and shoots until it is down; gives what the last
+		// frame changed in score, ships and finish bullets.
+		static (int, int, int) ShootDown(GameFrameworkSample gs, GameActor boss)
+		{
+			gs.Hold("Left", 60);
+			gs.SteerTo(boss.Sprite.Position.Y);
+			boss.Sprite.HP = 10;	// reached in play by shooting it
+			var before = (gs.Score, gs.NumShips, gs.Bullets);
+			gs.Until(() => {
+				if (boss.Status == Actor.ActorStatus.Dead)
+					return true;
+				before = (gs.Score, gs.NumShips, gs.Bullets);
+				return false;
+			}, 600, "Square");
+			return (gs.Score - before.Item1, gs.NumShips - before.Item2, gs.Bullets - before.Item3);
+		}
+
+		[Fact]
+		public void Bosses1And2()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			gs.Score = gs.dif.boss1CommF;	// reached in play by shooting enemies down
+			gs.Frames("");
+			var boss = (Boss)Assert.Single(gs.Under("bossManager"));
+			Assert.Single(gs.Under("lifeBarManager"));
+			Assert.Equal("sound/BossBgm.mp3", gs.Bgm());
+			gs.Until(() => gs.Under("bossBulletManager").Length > 0, 200);
+
+			Assert.Equal((1000, 1, 1), ShootDown(gs, boss));
+			Assert.Equal(10, gs.Under("itemManager").Length);
+			Assert.Equal("sound/Game.mp3", gs.Bgm());
+			Assert.Equal(GameFrameworkSample.BossNum.Second, gs.bossNum);
+
+			gs.Score = gs.dif.boss2CommF;	// reached in play
+			gs.Frames("");
+			var boss2 = (Boss)Assert.Single(gs.Under("bossManager"));
+			Assert.Equal("sound/BossBgm.mp3", gs.Bgm());
+			Assert.Contains("resources/Boss2.png", gs.Shown());
+			boss2.Sprite.HP = 1000;	// reached in play by shooting it
+			gs.Until(() => gs.Under("bossBullet2Manager").Length == 8, 300);
+			gs.Until(() => gs.Under("bossBullet2Manager").Any(b => ((GameActor)b).Sprite.HP == 1), 300);
+		}
+	}
+}
