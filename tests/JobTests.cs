@@ -291,5 +291,64 @@ namespace GardeRa.Tests
 			gs.Until(() => gs.Under("bossBullet2Manager").Length == 8, 300);
 			gs.Until(() => gs.Under("bossBullet2Manager").Any(b => ((GameActor)b).Sprite.HP == 1), 300);
 		}
+
+		// Boss 3 comes at its score once boss 2 is beaten.
+		static Boss3 Boss3(GameFrameworkSample gs)
+		{
+			gs.bossNum = GameFrameworkSample.BossNum.Third;	// boss 2 beaten in play
+			gs.Score = gs.dif.boss3CommF;	// reached in play
+			gs.Frames("");
+			return (Boss3)Assert.Single(gs.Under("boss3Manager"));
+		}
+
+		[Fact]
+		public void Boss3Job()
+		{
+			var gs = Play.Start();
+			gs.StartPlay(Level.Heaven);
+			var boss = Boss3(gs);
+			Assert.Equal("sound/BossBgm.mp3", gs.Bgm());
+			Assert.Single(gs.Under("lifeBarManager"));
+
+			gs.Until(() => gs.Under("bossBullet3Manager").Length > 0, 300);
+			Assert.Equal(4, gs.Under("bossBullet3Manager").Length);	// 4-way
+			gs.Until(() => gs.Under("bossLaserManager").Length > 0, 2000, "Up");
+
+			boss.Sprite.HP = 15000;	// reached in play by shooting it
+			gs.SteerTo(gs.rectScreen.Height);
+			float gap = Gap(gs, boss);
+			gs.Hold("", 20);
+			Assert.True(Gap(gs, boss) < gap - 10);	// follows the ship
+		}
+
+		static float Gap(GameFrameworkSample gs, GameActor boss)
+		{
+			return System.Math.Abs(gs.Player().Sprite.Position.Y - boss.Sprite.Position.Y);
+		}
+
+		[Fact]
+		public void LastBoss()
+		{
+			var gs = Play.Start();
+			gs.StartPlay(Level.Hard);
+			ShootDown(gs, Boss3(gs));
+			Assert.Equal(GameFrameworkSample.BossNum.Last, gs.bossNum);
+			gs.Frames("");
+			var boss = (Boss4)Assert.Single(gs.Under("boss4Manager"));
+			Assert.Equal("sound/LastBossBgm.mp3", gs.Bgm());
+			Assert.Equal(0, Global.enemyCommander);
+
+			// its patterns go by its HP (reached in play by shooting it) and by its frame count
+			gs.Hold("", 580);
+			Assert.Equal(Boss4.Pattern.First, Boss4.pattern);
+			boss.Sprite.HP = 12000;
+			gs.Until(() => gs.Under("plasmaManager").Length > 0, 30);	// at its 600th frame
+			Assert.Equal(Boss4.Pattern.Fourth, Boss4.pattern);
+			gs.Until(() => gs.Under("bossLaserManager").Length > 0, 200);	// at its 800th
+			boss.Sprite.HP = 9000;
+			gs.Until(() => gs.Player().Sprite.Position.X > gs.rectScreen.Width - 40, 600, "Right");	// behind the boss: its fifth pattern shoots left
+			gs.Until(() => gs.Under("boss4ChildManager").Length == 2, 3000);	// at its 3600th
+			Assert.Equal(Boss4.Pattern.Fifth, Boss4.pattern);
+		}
 	}
 }
