@@ -350,5 +350,186 @@ namespace GardeRa.Tests
 			gs.Until(() => gs.Under("boss4ChildManager").Length == 2, 3000);	// at its 3600th
 			Assert.Equal(Boss4.Pattern.Fifth, Boss4.pattern);
 		}
+
+		// The board's labels in the last frame.
+		static bool Board(GameFrameworkSample gs, int score)
+		{
+			return gs.OnUI && gs.Shown().Contains("Score") && gs.Shown().Contains(score.ToString());
+		}
+
+		static bool Saved(int score)
+		{
+			return new SaveScore(0, SaveScore.SaveOrLoad.Load).scoresObj1._score.Contains(score);
+		}
+
+		[Fact]
+		public void GameClear()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			ShootDown(gs, Boss3(gs));	// Normal ends with boss 3
+			Assert.Equal(Step.GameClear, gs.Step);
+			Assert.Equal("sound/EndRoll.mp3", gs.Bgm());
+			gs.Frames("");
+			float y = gs.Drawn("resources/EndRoll.png").Y;
+			gs.Frames("");
+			Assert.Equal(y - 2, gs.Drawn("resources/EndRoll.png").Y);	// scrolls up
+			gs.Until(() => gs.Shown().Contains("resources/Continued.png") && gs.Drawn("resources/Continued.png").Y < gs.rectScreen.Height, 1200);
+			gs.Press("Enter");	// not before the rolls end
+			Assert.Equal(Step.GameClear, gs.Step);
+
+			gs.Until(() => gs.Shown().Contains("resources/GameClear.png"), 1000);
+			int score = gs.Score;
+			gs.Press("Enter");
+			Assert.Equal(Step.Menu, gs.Step);
+			Assert.Equal(score + 2 * 3000, gs.Score);
+			Assert.All(gs.Under("boss3Manager").Concat(gs.Under("enemyManager")), a => Assert.Equal(Actor.ActorStatus.Dead, a.Status));
+			Assert.True(Saved(gs.Score));
+			Assert.True(Board(gs, gs.Score));
+		}
+
+		static void RunOutOfShips(GameFrameworkSample gs)
+		{
+			gs.StartPlay();
+			gs.Until(() => gs.Step == Step.Continue, 4000);
+			gs.Frames("");
+			Assert.Equal(BgmStatus.Paused, gs.bgmPlayer.Status);
+			Assert.Contains("resources/Continue.png", gs.Shown());
+		}
+
+		[Fact]
+		public void Continue()
+		{
+			var gs = Play.Start();
+			RunOutOfShips(gs);
+			float yes = gs.Drawn("resources/Finger.png").X;
+			gs.Choose("Right");
+			Assert.True(gs.Drawn("resources/Finger.png").X > yes);
+			gs.Choose("Left");
+			Assert.Equal(yes, gs.Drawn("resources/Finger.png").X);
+
+			gs.Press("Enter");
+			Assert.Equal(Step.GamePlay, gs.Step);
+			Assert.Equal((10, 0, 2), (gs.NumShips, gs.Score, gs.Continue));
+			Assert.Equal("sound/Game.mp3", gs.Bgm());
+			Assert.Equal(Player.PlayerStatus.Invincible, gs.Player().playerStatus);
+		}
+
+		[Fact]
+		public void GameOver()
+		{
+			var gs = Play.Start();
+			RunOutOfShips(gs);
+			gs.Choose("Right");
+			gs.Press("Enter");	// No
+			Assert.Equal(Step.GameOver, gs.Step);
+			Assert.Contains("resources/GameOver.png", gs.Shown());
+
+			int score = gs.Score;
+			gs.Until(() => gs.Step == Step.Menu, 301);
+			Assert.Equal(score + 2 * 1000, gs.Score);
+			Assert.Equal("sound/Top.mp3", gs.Bgm());
+			Assert.All(gs.Under("enemyManager"), a => Assert.Equal(Actor.ActorStatus.Dead, a.Status));
+			Assert.True(Saved(gs.Score));
+			gs.Frames("");
+			Assert.True(Board(gs, gs.Score));
+		}
+
+		[Fact]
+		public void Pause()
+		{
+			var gs = Play.Start();
+			gs.StartPlay();
+			gs.Hold("Square", 30);
+			gs.Press("Start");
+			Assert.Contains("resources/Pause.png", gs.Shown());
+			Assert.Contains("Help/Exit.png", gs.Shown());
+			var still = gs.Root.Search("star0");
+			float x = ((GameActor)still).Sprite.Position.X, ship = gs.Player().Sprite.Position.X;
+			int bullets = gs.Under("bulletManager").Length;
+			gs.Hold("Right Square", 10);
+			Assert.Equal((x, ship, bullets), (((GameActor)still).Sprite.Position.X, gs.Player().Sprite.Position.X, gs.Under("bulletManager").Length));
+
+			gs.Press("Start");
+			gs.Hold("Right", 10);
+			Assert.Equal(ship + 40, gs.Player().Sprite.Position.X);
+
+			gs.Frames("PS");	// away to the system and back
+			gs.Hold("Right", 10);
+			Assert.Equal(ship + 40, gs.Player().Sprite.Position.X);
+			Assert.True(gs.m_pause);
+
+			gs.Frames("L R");
+			Assert.Equal(Step.Menu, gs.Step);
+			Assert.Equal("sound/Top.mp3", gs.Bgm());
+			Assert.All(gs.Under("bulletManager"), a => Assert.Equal(Actor.ActorStatus.Dead, a.Status));
+			gs.Frames("");
+			Assert.Contains("resources/Menu.png", gs.Shown());
+		}
+
+		[Fact]
+		public void Scoreboard()
+		{
+			var gs = Play.Start();
+			gs.Press("Enter");
+			gs.Choose("Down");
+			gs.Press("Enter");
+			Assert.Equal(Step.UI, gs.Step);
+			Assert.True(Board(gs, 0));
+
+			gs.Press("Back");
+			Assert.Equal(Step.Menu, gs.Step);	// not to the title: the menu swallowed that Back
+			Assert.False(gs.OnUI);
+			Assert.Contains("resources/Menu.png", gs.Shown());
+		}
+
+		static string[] Ranks(GameFrameworkSample gs)
+		{
+			return gs.Shown().Where(t => t.Length <= 2 && char.IsDigit(t[0])).ToArray();
+		}
+
+		[Fact]
+		public void MyScore()
+		{
+			var gs = Play.Start();
+			for (int i = 1; i <= 10; i++)
+				new SaveScore(i * 100, SaveScore.SaveOrLoad.Save);	// ten games played
+			gs.Press("Enter");
+			gs.Choose("Down");
+			gs.Choose("Down");
+			gs.Press("Enter");
+			Assert.Equal(Step.UI, gs.Step);
+			var shown = gs.Shown();
+			Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, Ranks(gs));
+			Assert.True(System.Array.IndexOf(shown, "1000") < System.Array.IndexOf(shown, "900"));
+
+			gs.Press("Down");
+			Assert.DoesNotContain("1", Ranks(gs));
+			Assert.Contains("8", Ranks(gs));
+			gs.Press("Up");
+			Assert.Contains("1", Ranks(gs));
+
+			gs.Press("Back");
+			Assert.Equal(Step.Menu, gs.Step);
+			Assert.False(gs.OnUI);
+		}
+
+		[Fact]
+		public void ScoresKept()
+		{
+			var gs = Play.Start();
+			RunOutOfShips(gs);
+			gs.Choose("Right");
+			gs.Press("Enter");
+			gs.Press("Enter");
+			int score = gs.Score;
+
+			gs = Play.Start(keepScores: true);	// the program starts again
+			gs.Press("Enter");
+			gs.Choose("Down");
+			gs.Choose("Down");
+			gs.Press("Enter");
+			Assert.Contains(score.ToString(), gs.Shown());
+		}
 	}
 }
