@@ -32,13 +32,19 @@ namespace GardeRa.Tests
 			Enemy2Commander.FromTop = false;
 			foreach (Type type in typeof(GameFrameworkSample).Assembly.GetTypes())
 				type.GetField("cnt", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, 0);
-			if (!keepScores && File.Exists(SaveScore.FileName))
-				File.Delete(SaveScore.FileName);
+			if (!keepScores)
+				NoScores();
 
 			var gs = new GameFrameworkSample();
 			gs.Initialize();
 			gs.Frames("");	// the pad starts released
 			return gs;
+		}
+
+		public static void NoScores()
+		{
+			if (File.Exists(SaveScore.FileName))
+				File.Delete(SaveScore.FileName);
 		}
 
 		public static void Frames(this GameFrameworkSample gs, params string[] lines)
