@@ -106,7 +106,7 @@ namespace Sce.PlayStation.Core.Graphics
 		public void Dispose() { }
 	}
 
-	public class ShaderProgram : IDisposable
+	public class ShaderProgram
 	{
 		readonly Dictionary<int, string> uniforms = new Dictionary<int, string>();
 
@@ -118,11 +118,9 @@ namespace Sce.PlayStation.Core.Graphics
 			if (!uniforms.ContainsKey(index))
 				throw new ArgumentException("no uniform bound at " + index);
 		}
-
-		public void Dispose() { }
 	}
 
-	public class VertexBuffer : IDisposable
+	public class VertexBuffer
 	{
 		internal readonly VertexFormat[] formats;
 		internal readonly float[][] streams;
@@ -141,7 +139,5 @@ namespace Sce.PlayStation.Core.Graphics
 				throw new ArgumentException("vertices do not fit stream " + stream);
 			streams[stream] = vertices;
 		}
-
-		public void Dispose() { }
 	}
 }

@@ -45,13 +45,12 @@ namespace Sce.PlayStation.Core.Imaging
 	}
 
 	// A fixed-pitch font: each character is half the size wide.
-	public class Font : IDisposable
+	public class Font
 	{
 		public int Size { get; private set; }
 
 		public Font(FontAlias alias, int size, FontStyle style) { Size = size; }
 		public int GetTextWidth(string text) { return text.Length * Size / 2; }
-		public void Dispose() { }
 	}
 
 	public class Image : IDisposable
