@@ -163,23 +163,30 @@ namespace GardeRa.Tests
 
 		static void Check(GameFrameworkSample gs, string name) => gs.Root.Search(name).Update();
 
+		// A bullet on the target at (700, 100) and a finish beam on the boss at (800, 300): the hit
+		// scores 100 and removes both, and the beam hits the boss once in two frames.
+		static void HitAndBeam(GameFrameworkSample gs, string check, Actor target, GameActor boss, int hpAfterBeam)
+		{
+			var bullet = Add(gs, "bulletManager", new Bullet(gs, "bullet", gs.textureBullet, At(690, 110)));
+			Add(gs, "finishBulletManager", new FinishBullet(gs, "finishBullet", gs.textureFinishBullet, At(800, 272)));
+			int score = gs.Score;
+
+			Check(gs, check);
+			Assert.Equal((Actor.ActorStatus.Dead, Actor.ActorStatus.Dead), (target.Status, bullet.Status));
+			Assert.Equal(score + 100, gs.Score);
+			Assert.Equal(hpAfterBeam, boss.Sprite.HP);
+			Check(gs, check);
+			Assert.Equal(hpAfterBeam, boss.Sprite.HP);
+		}
+
 		[Fact]
 		public void Stages1And2()
 		{
 			var gs = Play(GameFrameworkSample.BossNum.First);
 			var enemy = Add(gs, "enemyManager", new Enemy(gs, "enemy", gs.textureEnemy, At(700, 100), 10));
-			var bullet = Add(gs, "bulletManager", new Bullet(gs, "bullet", gs.textureBullet, At(690, 110)));
 			var boss = Add(gs, "bossManager", new Boss(gs, "boss", gs.textureBoss, At(800, 300), 1000));
-			var beam = Add(gs, "finishBulletManager", new FinishBullet(gs, "finishBullet", gs.textureFinishBullet, At(800, 272)));
-			int score = gs.Score;
-
-			Check(gs, "collisionCheck");
-			Assert.Equal((Actor.ActorStatus.Dead, Actor.ActorStatus.Dead), (enemy.Status, bullet.Status));
-			Assert.Equal(score + 100, gs.Score);
+			HitAndBeam(gs, "collisionCheck", enemy, boss, 800);
 			Assert.Single(gs.Under("itemManager"));
-			Assert.Equal(800, boss.Sprite.HP);
-			Check(gs, "collisionCheck");
-			Assert.Equal(800, boss.Sprite.HP);	// the beam hits a boss once
 
 			boss.Sprite.HP = 5;
 			Add(gs, "highBulletManager", new HighBullet(gs, "highBullet", gs.textureHighBullet, At(800, 300), 0));
@@ -194,17 +201,8 @@ namespace GardeRa.Tests
 		{
 			var gs = Play(GameFrameworkSample.BossNum.Third, GameFrameworkSample.Difficult.Hard);
 			var enemy = Add(gs, "enemy3Manager", new Enemy3(gs, "enemy3", gs.textureEnemy3, At(700, 100), 10));
-			var bullet = Add(gs, "bulletManager", new Bullet(gs, "bullet", gs.textureBullet, At(690, 110)));
 			var boss = Add(gs, "boss3Manager", new Boss3(gs, "boss3", gs.textureBoss3, At(800, 300), 3000));
-			Add(gs, "finishBulletManager", new FinishBullet(gs, "finishBullet", gs.textureFinishBullet, At(800, 272)));
-			int score = gs.Score;
-
-			Check(gs, "collisionCheck2");
-			Assert.Equal((Actor.ActorStatus.Dead, Actor.ActorStatus.Dead), (enemy.Status, bullet.Status));
-			Assert.Equal(score + 100, gs.Score);
-			Assert.Equal(2000, boss.Sprite.HP);
-			Check(gs, "collisionCheck2");
-			Assert.Equal(2000, boss.Sprite.HP);
+			HitAndBeam(gs, "collisionCheck2", enemy, boss, 2000);
 
 			boss.Sprite.HP = 5;
 			Add(gs, "bulletManager", new Bullet(gs, "bullet", gs.textureBullet, At(790, 300)));
@@ -217,19 +215,10 @@ namespace GardeRa.Tests
 		{
 			var gs = Play(GameFrameworkSample.BossNum.Last);
 			var child = Add(gs, "boss4ChildManager", new Boss4Child(gs, "boss4Child", gs.textureBoss4Child, At(700, 100), 10));
-			var bullet = Add(gs, "bulletManager", new Bullet(gs, "bullet", gs.textureBullet, At(690, 110)));
 			var boss = Add(gs, "boss4Manager", new Boss4(gs, "boss4", gs.textureBoss4, At(800, 300), 3000));
-			Add(gs, "finishBulletManager", new FinishBullet(gs, "finishBullet", gs.textureFinishBullet, At(800, 272)));
 			Boss4.ChildDead = false;
-			int score = gs.Score;
-
-			Check(gs, "collisionCheck3");
-			Assert.Equal((Actor.ActorStatus.Dead, Actor.ActorStatus.Dead), (child.Status, bullet.Status));
-			Assert.Equal(score + 100, gs.Score);
+			HitAndBeam(gs, "collisionCheck3", child, boss, 2000);
 			Assert.True(Boss4.ChildDead);
-			Assert.Equal(2000, boss.Sprite.HP);
-			Check(gs, "collisionCheck3");
-			Assert.Equal(2000, boss.Sprite.HP);
 
 			boss.Sprite.HP = 5;
 			Add(gs, "bulletManager", new Bullet(gs, "bullet", gs.textureBullet, At(790, 300)));
