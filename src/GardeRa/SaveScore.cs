@@ -21,7 +21,8 @@ namespace GardeRa
 		}
 
 		public const int Slots = 10;
-		public const string FileName = "/Documents/score.xml";
+		// 端末では /Documents/score.xml。ここでは実行ファイルの隣の Documents/ がその書き込めるフォルダ
+		public static readonly string FileName = Path.Combine(AppContext.BaseDirectory, "Documents", "score.xml");
 
 		public Scores scoresObj1;
 
