@@ -471,9 +471,7 @@ namespace GardeRa.Tests
 		public void Scoreboard()
 		{
 			var gs = Play.Start();
-			gs.Press("Enter");
-			gs.Choose("Down");
-			gs.Press("Enter");
+			gs.OpenMenuItem(1);
 			Assert.Equal(Step.UI, gs.Step);
 			Assert.True(Board(gs, 0));
 
@@ -494,10 +492,7 @@ namespace GardeRa.Tests
 			var gs = Play.Start();
 			for (int i = 1; i <= 10; i++)
 				new SaveScore(i * 100, SaveScore.SaveOrLoad.Save);	// ten games played
-			gs.Press("Enter");
-			gs.Choose("Down");
-			gs.Choose("Down");
-			gs.Press("Enter");
+			gs.OpenMenuItem(2);
 			Assert.Equal(Step.UI, gs.Step);
 			var shown = gs.Shown();
 			Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, Ranks(gs));
@@ -525,10 +520,7 @@ namespace GardeRa.Tests
 			int score = gs.Score;
 
 			gs = Play.Start(keepScores: true);	// the program starts again
-			gs.Press("Enter");
-			gs.Choose("Down");
-			gs.Choose("Down");
-			gs.Press("Enter");
+			gs.OpenMenuItem(2);
 			Assert.Contains(score.ToString(), gs.Shown());
 		}
 	}

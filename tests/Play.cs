@@ -76,11 +76,19 @@ namespace GardeRa.Tests
 			gs.Press(direction);
 		}
 
-		// Title, menu item 0, then the level (Normal is where the finger starts).
-		public static void StartPlay(this GameFrameworkSample gs, GameFrameworkSample.Difficult level = GameFrameworkSample.Difficult.Normal)
+		// Title, then the menu item given (0 play, 1 scoreboard, 2 my score).
+		public static void OpenMenuItem(this GameFrameworkSample gs, int item)
 		{
 			gs.Press("Enter");
+			for (int i = 0; i < item; i++)
+				gs.Choose("Down");
 			gs.Press("Enter");
+		}
+
+		// Menu item 0, then the level (Normal is where the finger starts).
+		public static void StartPlay(this GameFrameworkSample gs, GameFrameworkSample.Difficult level = GameFrameworkSample.Difficult.Normal)
+		{
+			gs.OpenMenuItem(0);
 			for (int i = (int)GameFrameworkSample.Difficult.Normal; i < (int)level; i++)
 				gs.Choose("Down");
 			for (int i = (int)GameFrameworkSample.Difficult.Normal; i > (int)level; i--)

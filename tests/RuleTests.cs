@@ -115,10 +115,7 @@ namespace GardeRa.Tests
 				new XmlSerializer(typeof(SaveScore.Scores)).Serialize(stream, scores);
 
 			var gs = Play.Start(keepScores: true);
-			gs.Press("Enter");
-			gs.Choose("Down");
-			gs.Choose("Down");
-			gs.Press("Enter");
+			gs.OpenMenuItem(2);
 			string Day(int d) => new DateTime(2026, 1, d).ToShortDateString();
 			Assert.Equal(new[] { "1", Day(1), "900", "2", Day(2), "600", "3", Day(3), "300" }, gs.Shown().Skip(4));
 		}
@@ -234,9 +231,7 @@ namespace GardeRa.Tests
 		public void TimerClosesToTheMenuWhichSwallowsOnePress()
 		{
 			var gs = Play.Start();
-			gs.Press("Enter");
-			gs.Choose("Down");
-			gs.Press("Enter");
+			gs.OpenMenuItem(1);
 			gs.Hold("", 299);
 			Assert.True(gs.OnUI);
 			gs.Frames("");
