@@ -120,7 +120,7 @@ namespace Sce.PlayStation.Core.Graphics
 		}
 	}
 
-	public class VertexBuffer
+	public class VertexBuffer : IDisposable
 	{
 		internal readonly VertexFormat[] formats;
 		internal readonly float[][] streams;
@@ -139,5 +139,7 @@ namespace Sce.PlayStation.Core.Graphics
 				throw new ArgumentException("vertices do not fit stream " + stream);
 			streams[stream] = vertices;
 		}
+
+		public void Dispose() { }
 	}
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using Sce.PlayStation.Core;
 using Sce.PlayStation.Core.Audio;
 using Sce.PlayStation.Framework;
 using Xunit;
@@ -138,9 +139,9 @@ namespace GardeRa.Tests
 			Assert.Empty(gs.Under("highBulletManager"));	// the first ring has left, no new one
 			Assert.Empty(gs.Under("waitHighBullet"));
 
-			// recharged after 3600 frames: dodging meanwhile
+			// recharged after 3600 frames: dodging meanwhile at the left edge, clear of boss 1
 			for (int i = 0; i < 3600 && gs.Under("waitHighBullet").Length == 0; i++)
-				gs.Frames(i / 120 % 2 == 0 ? "Square Up" : "Square Down");
+				gs.Frames(i / 120 % 2 == 0 ? "Square Up Left" : "Square Down Left");
 			Assert.Single(gs.Under("waitHighBullet"));
 			gs.Frames("Triangle");
 			Assert.Equal(32, gs.Under("highBulletManager").Length);
@@ -177,6 +178,16 @@ namespace GardeRa.Tests
 			var ball = (Ball)Assert.Single(gs.Under("ballManager"));
 			Assert.NotEmpty(gs.Under("ballBulletManager"));
 			Assert.Equal(60, Distance(ball, gs.Player()), 1);
+
+			// a ball's bullet flies 6 px a frame, outward from the ship
+			var shot = (GameActor)gs.Under("ballBulletManager")[0];
+			float x = shot.Sprite.Position.X - gs.Player().Sprite.Position.X, y = shot.Sprite.Position.Y - gs.Player().Sprite.Position.Y;
+			Vector3 at = shot.Sprite.Position;
+			gs.Frames("");
+			float dx = shot.Sprite.Position.X - at.X, dy = shot.Sprite.Position.Y - at.Y;
+			Assert.Equal(6, System.Math.Sqrt(dx * dx + dy * dy), 3);
+			Assert.Equal(0, x * dy - y * dx, 0);
+			Assert.True(x * dx + y * dy > 0);
 			gs.Hold("L", 2);
 			Assert.Equal(30, Distance(ball, gs.Player()), 1);
 
@@ -215,6 +226,14 @@ namespace GardeRa.Tests
 			Assert.Empty(gs.Under("enemy2Manager"));
 			gs.Score = 1000;	// reached in play by shooting enemies down
 			gs.Until(() => gs.Under("enemy2Manager").Length > 0, 200);
+
+			// each arcs on the side it came from: the first from below, the next from above
+			var first = (GameActor)gs.Under("enemy2Manager")[0];
+			gs.Hold("", 10);
+			Assert.True(first.Sprite.Position.Y > gs.rectScreen.Height / 2);
+			gs.Until(() => gs.Under("enemy2Manager").Any(e => e != first), 200);
+			gs.Hold("", 10);
+			Assert.True(((GameActor)gs.Under("enemy2Manager").Last()).Sprite.Position.Y < gs.rectScreen.Height / 2);
 		}
 
 		[Fact]
@@ -246,6 +265,19 @@ namespace GardeRa.Tests
 			gs.Hold("", 61);
 			Assert.Equal(Player.PlayerStatus.Invincible, gs.Player().playerStatus);
 			Assert.Contains("resources/Player.png", gs.Shown());
+			TwoShotsAtOnce(gs);
+		}
+
+		// Two enemy bullets on the ship in one frame cost one ship.
+		static void TwoShotsAtOnce(GameFrameworkSample gs)
+		{
+			gs.Until(() => gs.Player().playerStatus != Player.PlayerStatus.Explosion, 100);
+			gs.Player().playerStatus = Player.PlayerStatus.Normal;	// its blinking over
+			int ships = gs.NumShips;
+			for (int i = 0; i < 2; i++)
+				gs.Root.Search("enemyBulletManager").AddChild(new EnemyBullet(gs, "enemyBullet", gs.textureEnemyBullet, gs.Player().Sprite.Position, new Vector2(0, 0)));
+			gs.Frames("");
+			Assert.Equal(ships - 1, gs.NumShips);
 		}
 
 		// Flies left of the boss at its height and shoots until it is down; gives what the last
@@ -287,6 +319,12 @@ namespace GardeRa.Tests
 			var boss2 = (Boss)Assert.Single(gs.Under("bossManager"));
 			Assert.Equal("sound/BossBgm.mp3", gs.Bgm());
 			Assert.Contains("resources/Boss2.png", gs.Shown());
+			// its aimed shots each stand still for their first second
+			gs.Until(() => gs.Under("bossBulletManager").Length >= 2, 300);
+			var shots = gs.Under("bossBulletManager").Cast<GameActor>().ToArray();
+			var at = shots.Select(s => s.Sprite.Position).ToArray();
+			gs.Hold("", 20);
+			Assert.Equal(at, shots.Select(s => s.Sprite.Position));
 			boss2.Sprite.HP = 1000;	// reached in play by shooting it
 			gs.Until(() => gs.Under("bossBullet2Manager").Length == 8, 300);
 			gs.Until(() => gs.Under("bossBullet2Manager").Any(b => ((GameActor)b).Sprite.HP == 1), 300);
@@ -319,6 +357,7 @@ namespace GardeRa.Tests
 			float gap = Gap(gs, boss);
 			gs.Hold("", 20);
 			Assert.True(Gap(gs, boss) < gap - 10);	// follows the ship
+			TwoShotsAtOnce(gs);
 		}
 
 		static float Gap(GameFrameworkSample gs, GameActor boss)
@@ -349,6 +388,7 @@ namespace GardeRa.Tests
 			gs.Until(() => gs.Player().Sprite.Position.X > gs.rectScreen.Width - 40, 600, "Right");	// behind the boss: its fifth pattern shoots left
 			gs.Until(() => gs.Under("boss4ChildManager").Length == 2, 3000);	// at its 3600th
 			Assert.Equal(Boss4.Pattern.Fifth, Boss4.pattern);
+			TwoShotsAtOnce(gs);
 		}
 
 		// The board's labels in the last frame.

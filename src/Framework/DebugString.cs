@@ -49,10 +49,10 @@ namespace Sce.PlayStation.Framework
 				int width = System.Math.Max(1, font.GetTextWidth(lines[i]));
 				using (var image = new Image(ImageMode.Rgba, new ImageSize(width, font.Size), new ImageColor(0, 0, 0, 0)))
 				using (var texture = new Texture2D(width, font.Size, false, PixelFormat.Rgba))
+				using (var sprite = new SimpleSprite(graphics, texture))
 				{
 					image.DrawText(lines[i], new ImageColor(255, 255, 255, 255), font, new ImagePosition(0, 0));
 					texture.SetPixels(0, image.ToBuffer());
-					var sprite = new SimpleSprite(graphics, texture);
 					sprite.Position = new Vector3(position.X, position.Y + i * font.Size, position.Z);
 					sprite.SetColor(color);
 					sprite.Render();

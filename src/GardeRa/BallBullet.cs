@@ -25,7 +25,7 @@ namespace GardeRa
 
         public override void Update()
         {
-            sprite.Position.X += 4f;
+            sprite.Position += direction;
 
             //画面外にいったら削除
             if (sprite.Position.X < -sprite.Width || sprite.Position.Y < -sprite.Height || gs.rectScreen.Width + sprite.Width < sprite.Position.X || gs.rectScreen.Height + sprite.Height < sprite.Position.Y)

@@ -54,7 +54,7 @@ namespace GardeRa
 										
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Moving && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy.Sprite.HP-=10;
@@ -71,7 +71,7 @@ namespace GardeRa
 					
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Moving && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy2.Sprite.HP-=10;
@@ -88,7 +88,7 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<16 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<16)
+							if(a.Status==Actor.ActorStatus.Moving && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<16 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<16)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy3.Sprite.HP-=10;
@@ -105,7 +105,7 @@ namespace GardeRa
 										
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+							if(a.Status==Actor.ActorStatus.Moving && boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								boss.Sprite.HP-=10;
@@ -264,7 +264,7 @@ namespace GardeRa
 					{
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Moving && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy.Sprite.HP-=10;
@@ -281,7 +281,7 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Moving && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy2.Sprite.HP-=10;
@@ -298,7 +298,7 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<20 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<20)
+							if(a.Status==Actor.ActorStatus.Moving && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<20 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<20)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy3.Sprite.HP-=10;
@@ -315,7 +315,7 @@ namespace GardeRa
 						
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+							if(a.Status==Actor.ActorStatus.Moving && boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								boss.Sprite.HP-=10;
@@ -348,7 +348,7 @@ namespace GardeRa
 					{
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<10)
+							if(a.Status==Actor.ActorStatus.Moving && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<10)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy.Sprite.HP-=3;
@@ -365,7 +365,7 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<10)
+							if(a.Status==Actor.ActorStatus.Moving && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<10)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy2.Sprite.HP-=3;
@@ -382,7 +382,7 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<10)
+							if(a.Status==Actor.ActorStatus.Moving && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<10)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								enemy3.Sprite.HP-=3;
@@ -399,7 +399,7 @@ namespace GardeRa
 						
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+							if(a.Status==Actor.ActorStatus.Moving && boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 							{
 								a.Status=Actor.ActorStatus.Finished;
 								boss.Sprite.HP-=3;
@@ -479,7 +479,7 @@ namespace GardeRa
 				{
 					foreach(Enemy enemy in enemyManager.Children)
 					{
-						if(enemy.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy.Sprite.Position.Y)<32)
+						if(player.playerStatus==Player.PlayerStatus.Normal && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy.Sprite.Position.Y)<32)
 						{
 							enemy.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -500,7 +500,7 @@ namespace GardeRa
 					
 					foreach(Enemy2 enemy2 in enemy2Manager.Children)
 					{
-						if(enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy2.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy2.Sprite.Position.Y)<32)
+						if(player.playerStatus==Player.PlayerStatus.Normal && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy2.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy2.Sprite.Position.Y)<32)
 						{
 							enemy2.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -512,7 +512,7 @@ namespace GardeRa
 					
 					foreach(Enemy3 enemy3 in enemy3Manager.Children)
 					{
-						if(enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy3.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy3.Sprite.Position.Y)<32)
+						if(player.playerStatus==Player.PlayerStatus.Normal && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy3.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy3.Sprite.Position.Y)<32)
 						{
 							enemy3.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -526,7 +526,7 @@ namespace GardeRa
 					
 					foreach(Boss boss in bossManager.Children)
 					{
-						if(boss.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-boss.Sprite.Position.X)<42 && Math.Abs(player.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+						if(player.playerStatus==Player.PlayerStatus.Normal && boss.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-boss.Sprite.Position.X)<42 && Math.Abs(player.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 						{
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
@@ -537,7 +537,7 @@ namespace GardeRa
 					
 					foreach(EnemyBullet bullet in enemyBulletManager.Children)
 					{
-						if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<16 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<16)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<16 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<16)
 						{
 							bullet.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -549,7 +549,7 @@ namespace GardeRa
 					
 					foreach(Enemy2Bullet bullet in enemy2BulletManager.Children)
 					{
-						if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<14 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<14)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<14 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<14)
 						{
 							bullet.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -561,7 +561,7 @@ namespace GardeRa
 					
 					foreach(Enemy3Bullet bullet in enemy3BulletManager.Children)
 					{
-						if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<110 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<2)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<110 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<2)
 						{
 							bullet.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -573,7 +573,7 @@ namespace GardeRa
 					
 					foreach(BossBullet bullet in bossBulletManager.Children)
 					{
-						if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
 						{
 							bullet.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -585,7 +585,7 @@ namespace GardeRa
 					
 					foreach(BossBullet2 bullet in bossBullet2Manager.Children)
 					{
-						if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
 						{
 							bullet.Status=Actor.ActorStatus.Finished;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
@@ -599,6 +599,8 @@ namespace GardeRa
 					{
 						foreach(Item item in itemManager.Children)
 						{
+							if(item.Status!=Actor.ActorStatus.Moving)
+								continue;
 							item.Status=Actor.ActorStatus.Finished;
 							itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(item.Sprite.Position.X,item.Sprite.Position.Y,0.3f)));
 							gs.Score+=10;

@@ -46,7 +46,7 @@ namespace GardeRa
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(highBullet.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
@@ -73,7 +73,7 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(highBullet.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
@@ -100,7 +100,7 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-enemy3.Sprite.Position.X)<16 && Math.Abs(highBullet.Sprite.Position.Y-enemy3.Sprite.Position.Y)<16)
 							{
@@ -127,7 +127,7 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(highBullet.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
@@ -366,7 +366,7 @@ namespace GardeRa
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(bu.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
@@ -393,7 +393,7 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(bu.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
@@ -420,7 +420,7 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-enemy3.Sprite.Position.X)<20 && Math.Abs(bu.Sprite.Position.Y-enemy3.Sprite.Position.Y)<20)
 							{
@@ -447,7 +447,7 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(bu.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
@@ -492,7 +492,7 @@ namespace GardeRa
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-enemy.Sprite.Position.X)<10 && Math.Abs(bb.Sprite.Position.Y-enemy.Sprite.Position.Y)<10)
 							{
@@ -519,7 +519,7 @@ namespace GardeRa
 	
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-enemy2.Sprite.Position.X)<10 && Math.Abs(bb.Sprite.Position.Y-enemy2.Sprite.Position.Y)<10)
 							{
@@ -546,7 +546,7 @@ namespace GardeRa
 	
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-enemy3.Sprite.Position.X)<10 && Math.Abs(bb.Sprite.Position.Y-enemy3.Sprite.Position.Y)<10)
 							{
@@ -573,7 +573,7 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(bb.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
@@ -719,7 +719,7 @@ namespace GardeRa
 					{
 					foreach(Enemy enemy in enemyManagerActor.Children)
 					{
-						if(enemy.Status!=ActorStatus.Normal)
+						if(enemy.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy.Sprite.Position.Y)<32)
 						{
@@ -748,7 +748,7 @@ namespace GardeRa
 					}
 					foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 					{
-						if(enemy2.Status!=ActorStatus.Normal)
+						if(enemy2.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy2.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy2.Sprite.Position.Y)<32)
 						{
@@ -766,7 +766,7 @@ namespace GardeRa
 					}
 					foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 					{
-						if(enemy3.Status!=ActorStatus.Normal)
+						if(enemy3.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy3.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy3.Sprite.Position.Y)<32)
 						{
@@ -784,7 +784,7 @@ namespace GardeRa
 					}
 					foreach(Boss3 boss3 in boss3ManagerActor.Children)
 					{
-						if(boss3.Status!=ActorStatus.Normal)
+						if(boss3.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-boss3.Sprite.Position.X)<38 && Math.Abs(player.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 						{
@@ -801,7 +801,7 @@ namespace GardeRa
 					}
 					foreach(EnemyBullet enemyBullet in enemyBulletManagerActor.Children)
 					{
-						if(enemyBullet.Status!=ActorStatus.Normal)
+						if(enemyBullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemyBullet.Sprite.Position.X)<16 && Math.Abs(player.Sprite.Position.Y-enemyBullet.Sprite.Position.Y)<16)
 						{
@@ -819,7 +819,7 @@ namespace GardeRa
 					}
 					foreach(Enemy2Bullet enemy2Bullet in enemy2BulletManagerActor.Children)
 					{
-						if(enemy2Bullet.Status!=ActorStatus.Normal)
+						if(enemy2Bullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy2Bullet.Sprite.Position.X)<14 && Math.Abs(player.Sprite.Position.Y-enemy2Bullet.Sprite.Position.Y)<14)
 						{
@@ -837,7 +837,7 @@ namespace GardeRa
 					}
 					foreach(Enemy3Bullet enemy3Bullet in enemy3BulletManagerActor.Children)
 					{
-						if(enemy3Bullet.Status!=ActorStatus.Normal)
+						if(enemy3Bullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy3Bullet.Sprite.Position.X)<110 && Math.Abs(player.Sprite.Position.Y-enemy3Bullet.Sprite.Position.Y)<2)
 					{
@@ -855,7 +855,7 @@ namespace GardeRa
 					}
 					foreach(Boss3Bullet boss3Bullet in bossBullet3ManagerActor.Children)
 					{
-						if(boss3Bullet.Status!=ActorStatus.Normal)
+						if(boss3Bullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-boss3Bullet.Sprite.Position.X)<=12 && Math.Abs(player.Sprite.Position.Y-boss3Bullet.Sprite.Position.Y)<=12)
 						{
@@ -873,7 +873,7 @@ namespace GardeRa
 					}
 					foreach(BossLaser bossLaser in bossLaserManagerActor.Children)
 					{
-						if(bossLaser.Status!=ActorStatus.Normal)
+						if(bossLaser.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
 						continue;
 						if(bossLaser.Sprite.Scale.Y>=5 && Math.Abs(player.Sprite.Position.Y-bossLaser.Sprite.Position.Y)<=50)
 						{
@@ -893,6 +893,8 @@ namespace GardeRa
 						foreach(Item item in itemManagerActor.Children)
 						{
 							// 後ろに行くアイテムも同様に扱う
+							if(item.Status!=ActorStatus.Normal)
+								continue;
 							item.Status = ActorStatus.Died;
 							itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																 gs.textureItemGet,

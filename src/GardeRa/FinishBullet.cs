@@ -19,7 +19,7 @@ namespace GardeRa
             sprite = new SimpleSprite(gs.Graphics, textrue);
             sprite.Center.X = 0.5f;
             sprite.Center.Y = 0.5f;
-            Sprite.Scale.Y += gs.rectScreen.Height - Sprite.Height;
+            Sprite.Scale.Y = gs.rectScreen.Height / Sprite.Height;
             Sprite.Position = position;
             idNum++;
         }

@@ -6,7 +6,7 @@ namespace Tutorial.Utility
 {
 	// テクスチャ一枚のスプライト。Position に Center（大きさに対する割合）の点を置き、
 	// その点を中心に Scale 倍して色をかけて描く
-	public class SimpleSprite
+	public class SimpleSprite : System.IDisposable
 	{
 		static ShaderProgram shaderProgram;
 
@@ -77,6 +77,12 @@ namespace Tutorial.Utility
 			graphics.SetVertexBuffer(0, vertexBuffer);
 			graphics.SetTexture(0, texture);
 			graphics.DrawArrays(DrawMode.TriangleStrip, 0, 4);
+		}
+
+		// テクスチャは持ち主が解放する
+		public void Dispose()
+		{
+			vertexBuffer.Dispose();
 		}
 	}
 }

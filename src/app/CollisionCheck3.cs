@@ -75,7 +75,7 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Normal && highBullet.Status == ActorStatus.Normal)
 							{
 								if(Math.Abs(highBullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
@@ -251,7 +251,7 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Normal && bullet.Status == ActorStatus.Normal)
 							{
 								if(Math.Abs(bullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
@@ -311,7 +311,7 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Normal && bullet.Status == ActorStatus.Normal)
 							{
 								if(Math.Abs(bullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
@@ -417,7 +417,7 @@ namespace GardeRa
 					//プレイヤーとボスとの当たり判定
 					foreach(Boss4 test in boss4Manager.Children)
 					{
-						if((test.Status == ActorStatus.Normal) 
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (test.Status == ActorStatus.Normal) 
 							&&(Math.Abs(player.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - test.Sprite.Position.Y) < 48.0f))
 						{
@@ -431,7 +431,7 @@ namespace GardeRa
 					
 					foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 					{
-						if(boss4Child.Status == ActorStatus.Normal)
+						if(boss4Child.Status == ActorStatus.Normal && player.playerStatus == Player.PlayerStatus.Normal)
 						{
 							if(Math.Abs(player.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 							{
@@ -457,7 +457,7 @@ namespace GardeRa
 					//プレイヤーと弾の当たり判定
 					foreach(EnemyBullet bul in enemyBulletManager.Children)
 					{
-						if((bul.Status == ActorStatus.Normal) 
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul.Status == ActorStatus.Normal) 
 							&&(Math.Abs(player.Sprite.Position.X - bul.Sprite.Position.X) < 16.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul.Sprite.Position.Y) < 16.0f))
 						{
@@ -472,7 +472,7 @@ namespace GardeRa
 					//プレイヤーとボスの弾の当たり判定(ビーム以外)
 					foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
 					{
-						if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.Second)
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.Second)
 							&&(Math.Abs(player.Sprite.Position.X - bul2.Sprite.Position.X) <= 12.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul2.Sprite.Position.Y) <= 12.0f))
 						{
@@ -487,7 +487,7 @@ namespace GardeRa
 					//プレイヤーとレーザーの当たり判定
 					foreach(BossLaser bul3 in bossLaserManager.Children)
 					{
-						if((bul3.Status == ActorStatus.Normal) && (bul3.Sprite.Scale.Y >= 5.0f)
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul3.Status == ActorStatus.Normal) && (bul3.Sprite.Scale.Y >= 5.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul3.Sprite.Position.Y) <= 50.0f))
 						{
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
@@ -500,7 +500,7 @@ namespace GardeRa
 					//プレイヤーとプラズマの当たり判定
 					foreach(BossPlasma bul4 in bossPlasmaManager.Children)
 					{
-						if((bul4.Status == ActorStatus.Normal) && (bul4.Sprite.Scale.X >= 3.0f)
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul4.Status == ActorStatus.Normal) && (bul4.Sprite.Scale.X >= 3.0f)
 							&&((Math.Pow(player.Sprite.Position.X - bul4.Sprite.Position.X,2)) <= (40.0f*40.0f)+(50.0f*50.0f))
 							&&((Math.Pow(player.Sprite.Position.Y - bul4.Sprite.Position.Y,2)) <= (40.0f*40.0f)+(50.0f*50.0f)))
 						{
@@ -515,6 +515,8 @@ namespace GardeRa
 					{
 						foreach(Item item in itemManager.Children)
 						{
+							if(item.Status != ActorStatus.Normal)
+								continue;
 							item.Status = ActorStatus.Die;
 							itemGetManager.AddChild(new ItemGet(gs, "itemGet",
 								gs.textureItemGet, new Vector3(item.Sprite.Position.X,

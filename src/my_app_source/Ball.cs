@@ -52,8 +52,8 @@ namespace GardeRa
 				{
 					var vec = new Vector2();
 
-					vec.X = sprite.Position.X + (float)(60.0f * Math.Cos(0.017453292519943295 * deg));
-					vec.Y = Sprite.Position.Y + (float)(60.0f * Math.Sin(0.017453292519943295 * deg));
+					vec.X = (float)(60.0f * Math.Cos(0.017453292519943295 * deg));
+					vec.Y = (float)(60.0f * Math.Sin(0.017453292519943295 * deg));
 
 					// 方向のみ必要な為
 					vec = vec.Normalize();

@@ -102,14 +102,14 @@ namespace GardeRa
                     {
                         if (player.Sprite.Position.Y >= Sprite.Position.Y && Sprite.Position.Y + speed < (gs.rectScreen.Height - ((float)Sprite.Height / 2.0f)))
                             Sprite.Position.Y += speed;
-                        else if (Sprite.Position.Y >= (sprite.Height) / 2.0f)
+                        else if (player.Sprite.Position.Y < Sprite.Position.Y && Sprite.Position.Y >= (sprite.Height) / 2.0f)
                             Sprite.Position.Y -= speed;
                     }
                     if (Math.Abs(player.Sprite.Position.X - Sprite.Position.X) > 2.0f)
                     {
                         if (player.Sprite.Position.X >= Sprite.Position.X && Sprite.Position.X + speed < (gs.rectScreen.Width - ((float)Sprite.Width)))
                             Sprite.Position.X += speed;
-                        else if (Sprite.Position.X >= gs.rectScreen.Width / 7.0f * 3)
+                        else if (player.Sprite.Position.X < Sprite.Position.X && Sprite.Position.X >= gs.rectScreen.Width / 7.0f * 3)
                             Sprite.Position.X -= speed;
                     }
                         
@@ -122,14 +122,14 @@ namespace GardeRa
                     {
                         if (player.Sprite.Position.Y >= Sprite.Position.Y && Sprite.Position.Y + speed < (gs.rectScreen.Height - ((float)Sprite.Height / 2.0f)))
                             Sprite.Position.Y += speed;
-                        else if (Sprite.Position.Y >= (sprite.Height) / 2.0f)
+                        else if (player.Sprite.Position.Y < Sprite.Position.Y && Sprite.Position.Y >= (sprite.Height) / 2.0f)
                             Sprite.Position.Y -= speed;
                     }
                     if (Math.Abs(player.Sprite.Position.X - Sprite.Position.X) > 2.0f)
                     {
                         if (player.Sprite.Position.X >= Sprite.Position.X && Sprite.Position.X + speed < (gs.rectScreen.Width - ((float)Sprite.Width)))
                             Sprite.Position.X += speed;
-                        else if (Sprite.Position.X >= gs.rectScreen.Width / 7.0f * 5)
+                        else if (player.Sprite.Position.X < Sprite.Position.X && Sprite.Position.X >= gs.rectScreen.Width / 7.0f * 5)
                             Sprite.Position.X -= speed;
                         else if (Sprite.Position.X + speed < gs.rectScreen.Width / 7.0f * 5)
                             Sprite.Position.X += speed;

@@ -662,6 +662,8 @@ namespace GardeRa
 			this.textureExit.Dispose();
 			this.textureEndRoll.Dispose();
 			this.textureContinued.Dispose();
+			this.textureGameClear.Dispose();
+			this.textureBoss4Bullet.Dispose();
 
 			// 音系
 			soundBullet.Dispose();

@@ -82,7 +82,7 @@ namespace GardeRa
                         {
                             Sprite.Position.Y += speed;
                         }
-                        else if(Sprite.Position.Y >= sprite.Height / 2 + 32)
+                        else if(player.Sprite.Position.Y < Sprite.Position.Y && Sprite.Position.Y >= sprite.Height / 2 + 32)
                         {
                             Sprite.Position.Y -= speed;
                         }
@@ -93,7 +93,7 @@ namespace GardeRa
                         {
                             Sprite.Position.X += speed;
                         }
-                        else if(Sprite.Position.X >= gs.rectScreen.Width / 4.0f)
+                        else if(player.Sprite.Position.X < Sprite.Position.X && Sprite.Position.X >= gs.rectScreen.Width / 4.0f)
                         {
                             Sprite.Position.X -= speed;
                         }

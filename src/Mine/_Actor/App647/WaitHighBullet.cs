@@ -21,7 +21,7 @@ namespace GardeRa
             idNum++;
             this.sprite.Position = position;
         }
-        private static int cnt = 0;
+        private int cnt = 0;
         public override void Update()
         {
             if (gs.Step == GameFrameworkSample.StepType.GamePlay || gs.Step == GameFrameworkSample.StepType.GameClear)

@@ -185,7 +185,7 @@ namespace GardeRa
     public class BossBullet : GameActor
     {
         private static int idNum = 0;
-        private static int cnt = 0;
+        private int cnt = 0;
         private Vector3 direction;
         private Vector2 playerPosition;
         private int largeCnt = 1;
@@ -428,6 +428,7 @@ namespace GardeRa
     {
 
         private int cnt = 0;
+        private bool fromTop;   // 出てきた側（上か下か）の弧を飛ぶ
 
         // ID番号（個別に番号を付ける、個別に番号を付ける。何体出ても被らないようにする）
         private static int idNum = 0;
@@ -446,6 +447,7 @@ namespace GardeRa
             ++idNum;
 
             sprite.Position = position;
+            fromTop = position.Y < gs.rectScreen.Height;
         }
 
         public override void Update()
@@ -454,7 +456,7 @@ namespace GardeRa
             {
                 sprite.Position.X = gs.rectScreen.Width -
                     (float)(304 * Math.Cos(Math.PI / 180 * cnt % 360));
-                if (Enemy2Commander.FromTop == false)
+                if (fromTop == false)
                 {
                     sprite.Position.Y = gs.rectScreen.Height -
                         (float)(304 * Math.Sin(Math.PI / 180 * cnt % 360));

@@ -34,9 +34,9 @@ namespace GardeRa
 			score.Reverse ();
 			for (int i = 0; i < score.Count; i++) {
 				dateNum [i] = i;
-				if (scoreBU [i] != score [i]) {
+				if (scoreBU [i] != score [i] || Array.IndexOf (dateNum, i, 0, i) >= 0) {
 					for (int j = 0; j < scoreBU.Count; j++) {
-						if (scoreBU [j] == score [i]) {
+						if (scoreBU [j] == score [i] && Array.IndexOf (dateNum, j, 0, i) < 0) {
 							dateNum [i] = j;
 						}
 					}
