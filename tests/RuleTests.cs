@@ -40,8 +40,8 @@ namespace GardeRa.Tests
 			var root = new Actor("root");
 			var a = new Actor("a");
 			root.AddChild(a);
-			root.AddChild(new Actor("dead") { Status = Actor.ActorStatus.Died });
-			a.AddChild(new Actor("deadDeep") { Status = Actor.ActorStatus.WILL_REMOVE });
+			root.AddChild(new Actor("dead") { Status = Actor.ActorStatus.Dead });
+			a.AddChild(new Actor("deadDeep") { Status = Actor.ActorStatus.Dead });
 			a.AddChild(new Actor("kept"));
 
 			root.CheckStatus();
@@ -53,7 +53,7 @@ namespace GardeRa.Tests
 		public void StatusDecidesUpdateAndRender()
 		{
 			var root = new Actor("root");
-			var action = new Probe("action", Actor.ActorStatus.Moving);
+			var action = new Probe("action", Actor.ActorStatus.Action);
 			var updateOnly = new Probe("updateOnly", Actor.ActorStatus.UpdateOnly);
 			var renderOnly = new Probe("renderOnly", Actor.ActorStatus.RenderOnly);
 			var rest = new Probe("rest", Actor.ActorStatus.Rest);

@@ -13,17 +13,6 @@ namespace Sce.PlayStation.Framework
 			Rest,		// 休止（どちらもしない）
 			NoUse,
 			Dead,		// CheckStatus で取り除かれる
-
-			// ゲーム側で使われている別名
-			Active = Action,
-			ACTIVE = Action,
-			Moving = Action,
-			Normal = Action,
-			Die = Dead,
-			Died = Dead,
-			Finished = Dead,
-			Dispose = Dead,
-			WILL_REMOVE = Dead,
 		}
 
 		public string Name;

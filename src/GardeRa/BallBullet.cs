@@ -30,7 +30,7 @@ namespace GardeRa
             //画面外にいったら削除
             if (sprite.Position.X < -sprite.Width || sprite.Position.Y < -sprite.Height || gs.rectScreen.Width + sprite.Width < sprite.Position.X || gs.rectScreen.Height + sprite.Height < sprite.Position.Y)
             {
-                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dispose;
+                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
             }
 
             base.Update();

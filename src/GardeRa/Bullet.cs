@@ -28,7 +28,7 @@ namespace GardeRa
             //画面外にいったら削除
             if(sprite.Position.X > gs.rectScreen.Width)
             {
-                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dispose;
+                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
             }
 
             base.Update();

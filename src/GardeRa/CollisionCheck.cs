@@ -49,18 +49,18 @@ namespace GardeRa
 			//パップパップ
 				foreach(HighBullet a in highBulletManager.Children)
 				{
-					if(a.Status==Actor.ActorStatus.Moving)
+					if(a.Status==Actor.ActorStatus.Action)
 					{
 										
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Action && enemy.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy.Sprite.HP-=10;
 								if(enemy.Sprite.HP<=0)
 								{
-									enemy.Status=Actor.ActorStatus.Finished;
+									enemy.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy.Sprite.Position.X,enemy.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy.Sprite.Position.X+30,enemy.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -71,13 +71,13 @@ namespace GardeRa
 					
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Action && enemy2.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy2.Sprite.HP-=10;
 								if(enemy2.Sprite.HP<=0)
 								{
-									enemy2.Status=Actor.ActorStatus.Finished;
+									enemy2.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy2.Sprite.Position.X,enemy2.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy2.Sprite.Position.X+30,enemy2.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -88,13 +88,13 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<16 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<16)
+							if(a.Status==Actor.ActorStatus.Action && enemy3.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<16 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<16)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy3.Sprite.HP-=10;
 								if(enemy3.Sprite.HP<=0)
 								{
-									enemy3.Status=Actor.ActorStatus.Finished;
+									enemy3.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy3.Sprite.Position.X,enemy3.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy3.Sprite.Position.X+30,enemy3.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -105,15 +105,15 @@ namespace GardeRa
 										
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+							if(a.Status==Actor.ActorStatus.Action && boss.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								boss.Sprite.HP-=10;
 								Global.bossLife=boss.Sprite.HP;
 								
 								if(boss.Sprite.HP<=0)
 								{
-									boss.Status=Actor.ActorStatus.Finished;
+									boss.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(boss.Sprite.Position.X,boss.Sprite.Position.Y,0.3f)));
 									for(int i=0;i<10;i++)
 									{
@@ -134,13 +134,13 @@ namespace GardeRa
 			//ふぃにっしゅ
 				foreach(FinishBullet a in finishBulletManager.Children)
 				{
-					if(a.Status==Actor.ActorStatus.Moving)
+					if(a.Status==Actor.ActorStatus.Action)
 					{
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<10)
+							if(enemy.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<10)
 							{
-								enemy.Status=Actor.ActorStatus.Finished;
+								enemy.Status=Actor.ActorStatus.Dead;
 								effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy.Sprite.Position.X,enemy.Sprite.Position.Y,0.3f)));
 								gs.Score+=100;
 								gs.soundPlayerExplosion.Play();
@@ -149,9 +149,9 @@ namespace GardeRa
 					
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<10)
+							if(enemy2.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<10)
 							{
-								enemy2.Status=Actor.ActorStatus.Finished;
+								enemy2.Status=Actor.ActorStatus.Dead;
 								effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy2.Sprite.Position.X,enemy2.Sprite.Position.Y,0.3f)));
 								gs.Score+=100;
 								gs.soundPlayerExplosion.Play();
@@ -160,9 +160,9 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<10)
+							if(enemy3.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<10)
 							{
-								enemy3.Status=Actor.ActorStatus.Finished;
+								enemy3.Status=Actor.ActorStatus.Dead;
 								effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy3.Sprite.Position.X,enemy3.Sprite.Position.Y,0.3f)));
 								gs.Score+=200;
 								gs.soundPlayerExplosion.Play();
@@ -171,7 +171,7 @@ namespace GardeRa
 						
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(boss.Status==Actor.ActorStatus.Moving && OnHit==false &&  Math.Abs(boss.Sprite.Position.X-a.Sprite.Position.X)<=6)
+							if(boss.Status==Actor.ActorStatus.Action && OnHit==false &&  Math.Abs(boss.Sprite.Position.X-a.Sprite.Position.X)<=6)
 							{
 								boss.Sprite.HP-=200;
 								Global.bossLife=boss.Sprite.HP;
@@ -179,7 +179,7 @@ namespace GardeRa
 								effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(boss.Sprite.Position.X,boss.Sprite.Position.Y,0.3f)));
 								if(boss.Sprite.HP<=0)
 								{
-									boss.Status=Actor.ActorStatus.Finished;
+									boss.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(boss.Sprite.Position.X,boss.Sprite.Position.Y,0.3f)));
 									for(int i=0;i<10;i++)
 									{
@@ -197,9 +197,9 @@ namespace GardeRa
 						
 						foreach(Item item in itemManager.Children)
 						{
-							if(item.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-item.Sprite.Position.X)<10)
+							if(item.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-item.Sprite.Position.X)<10)
 							{
-								item.Status=Actor.ActorStatus.Finished;
+								item.Status=Actor.ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(item.Sprite.Position.X,item.Sprite.Position.Y,0.3f)));
 								gs.Score+=10;
 							}
@@ -207,9 +207,9 @@ namespace GardeRa
 						
 						foreach(EnemyBullet bullet in enemyBulletManager.Children)
 						{
-							if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
+							if(bullet.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
 							{
-								bullet.Status=Actor.ActorStatus.Finished;
+								bullet.Status=Actor.ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(bullet.Sprite.Position.X,bullet.Sprite.Position.Y,0.3f)));
 								gs.Score+=10;
 							}
@@ -217,9 +217,9 @@ namespace GardeRa
 						
 						foreach(Enemy2Bullet bullet in enemy2BulletManager.Children)
 						{
-							if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
+							if(bullet.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
 							{
-								bullet.Status=Actor.ActorStatus.Finished;
+								bullet.Status=Actor.ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(bullet.Sprite.Position.X,bullet.Sprite.Position.Y,0.3f)));
 								gs.Score+=10;
 							}
@@ -227,9 +227,9 @@ namespace GardeRa
 						
 						foreach(Enemy3Bullet bullet in enemy3BulletManager.Children)
 						{
-							if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
+							if(bullet.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
 							{
-								bullet.Status=Actor.ActorStatus.Finished;
+								bullet.Status=Actor.ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(bullet.Sprite.Position.X,bullet.Sprite.Position.Y,0.3f)));
 								gs.Score+=10;
 							}
@@ -237,9 +237,9 @@ namespace GardeRa
 						
 						foreach(BossBullet bullet in bossBulletManager.Children)
 						{
-							if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
+							if(bullet.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
 							{
-								bullet.Status=Actor.ActorStatus.Finished;
+								bullet.Status=Actor.ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(bullet.Sprite.Position.X,bullet.Sprite.Position.Y,0.3f)));
 								gs.Score+=10;
 							}
@@ -247,9 +247,9 @@ namespace GardeRa
 						
 						foreach(BossBullet2 bullet in bossBullet2Manager.Children)
 						{
-							if(bullet.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
+							if(bullet.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-bullet.Sprite.Position.X)<10)
 							{
-								bullet.Status=Actor.ActorStatus.Finished;
+								bullet.Status=Actor.ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(bullet.Sprite.Position.X,bullet.Sprite.Position.Y,0.3f)));
 								gs.Score+=10;
 							}
@@ -260,17 +260,17 @@ namespace GardeRa
 			//Normalばっぷばっぷ
 				foreach(Bullet a in bulletManager.Children)
 				{
-					if(a.Status==Actor.ActorStatus.Moving)
+					if(a.Status==Actor.ActorStatus.Action)
 					{
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Action && enemy.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy.Sprite.HP-=10;
 								if(enemy.Sprite.HP<=0)
 								{
-									enemy.Status=Actor.ActorStatus.Finished;
+									enemy.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy.Sprite.Position.X,enemy.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy.Sprite.Position.X+30,enemy.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -281,13 +281,13 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
+							if(a.Status==Actor.ActorStatus.Action && enemy2.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy2.Sprite.HP-=10;
 								if(enemy2.Sprite.HP<=0)
 								{
-									enemy2.Status=Actor.ActorStatus.Finished;
+									enemy2.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy2.Sprite.Position.X,enemy2.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy2.Sprite.Position.X+30,enemy2.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -298,13 +298,13 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<20 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<20)
+							if(a.Status==Actor.ActorStatus.Action && enemy3.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<20 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<20)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy3.Sprite.HP-=10;
 								if(enemy3.Sprite.HP<=0)
 								{
-									enemy3.Status=Actor.ActorStatus.Finished;
+									enemy3.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy3.Sprite.Position.X,enemy3.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy3.Sprite.Position.X+30,enemy3.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -315,15 +315,15 @@ namespace GardeRa
 						
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+							if(a.Status==Actor.ActorStatus.Action && boss.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								boss.Sprite.HP-=10;
 								Global.bossLife=boss.Sprite.HP;
 								
 								if(boss.Sprite.HP<=0)
 								{
-									boss.Status=Actor.ActorStatus.Finished;
+									boss.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(boss.Sprite.Position.X,boss.Sprite.Position.Y,0.3f)));
 									for(int i=0;i<10;i++)
 									{
@@ -344,17 +344,17 @@ namespace GardeRa
 			//BallBuru-BallBuru
 				foreach(BallBullet a in ballBulletManager.Children)
 				{
-					if(a.Status==Actor.ActorStatus.Moving)
+					if(a.Status==Actor.ActorStatus.Action)
 					{
 						foreach(Enemy enemy in enemyManager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<10)
+							if(a.Status==Actor.ActorStatus.Action && enemy.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<10)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy.Sprite.HP-=3;
 								if(enemy.Sprite.HP<=0)
 								{
-									enemy.Status=Actor.ActorStatus.Finished;
+									enemy.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy.Sprite.Position.X,enemy.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy.Sprite.Position.X+30,enemy.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -365,13 +365,13 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2Manager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<10)
+							if(a.Status==Actor.ActorStatus.Action && enemy2.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<10)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy2.Sprite.HP-=3;
 								if(enemy2.Sprite.HP<=0)
 								{
-									enemy2.Status=Actor.ActorStatus.Finished;
+									enemy2.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy2.Sprite.Position.X,enemy2.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy2.Sprite.Position.X+30,enemy2.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -382,13 +382,13 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3Manager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<10)
+							if(a.Status==Actor.ActorStatus.Action && enemy3.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<10 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<10)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								enemy3.Sprite.HP-=3;
 								if(enemy3.Sprite.HP<=0)
 								{
-									enemy3.Status=Actor.ActorStatus.Finished;
+									enemy3.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy3.Sprite.Position.X,enemy3.Sprite.Position.Y,0.3f)));
 									gs.Root.Search("itemManager").AddChild(new Item(gs,"item",gs.textureItem,new Vector3(enemy3.Sprite.Position.X+30,enemy3.Sprite.Position.Y,0.2f)));
 									gs.Score+=100;
@@ -399,15 +399,15 @@ namespace GardeRa
 						
 						foreach(Boss boss in bossManager.Children)
 						{
-							if(a.Status==Actor.ActorStatus.Moving && boss.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+							if(a.Status==Actor.ActorStatus.Action && boss.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-boss.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 							{
-								a.Status=Actor.ActorStatus.Finished;
+								a.Status=Actor.ActorStatus.Dead;
 								boss.Sprite.HP-=3;
 								Global.bossLife=boss.Sprite.HP;
 								
 								if(boss.Sprite.HP<=0)
 								{
-									boss.Status=Actor.ActorStatus.Finished;
+									boss.Status=Actor.ActorStatus.Dead;
 									effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(boss.Sprite.Position.X,boss.Sprite.Position.Y,0.3f)));
 									for(int i=0;i<10;i++)
 									{
@@ -431,18 +431,18 @@ namespace GardeRa
 				{
 					foreach(Item item in itemManager.Children)
 					{
-						if(item.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-item.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-item.Sprite.Position.Y)<30)
+						if(item.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-item.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-item.Sprite.Position.Y)<30)
 						{
-							item.Status=Actor.ActorStatus.Finished;
+							item.Status=Actor.ActorStatus.Dead;
 							gs.Score+=10;
 						}
 					}
 
 					foreach(Enemy enemy in enemyManager.Children)
 					{
-						if(enemy.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
+						if(enemy.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 						{
-							enemy.Status=Actor.ActorStatus.Finished;
+							enemy.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy.Sprite.Position.X,enemy.Sprite.Position.Y,0.3f)));
 							gs.Score+=100;
 							gs.soundPlayerExplosion.Play();
@@ -451,9 +451,9 @@ namespace GardeRa
 					
 					foreach(Enemy2 enemy2 in enemy2Manager.Children)
 					{
-						if(enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
+						if(enemy2.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 						{
-							enemy2.Status=Actor.ActorStatus.Finished;
+							enemy2.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy2.Sprite.Position.X,enemy2.Sprite.Position.Y,0.3f)));
 							gs.Score+=100;
 							gs.soundPlayerExplosion.Play();
@@ -462,9 +462,9 @@ namespace GardeRa
 										
 					foreach(Enemy3 enemy3 in enemy3Manager.Children)
 					{
-						if(enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<30)
+						if(enemy3.Status==Actor.ActorStatus.Action && Math.Abs(a.Sprite.Position.X-enemy3.Sprite.Position.X)<30 && Math.Abs(a.Sprite.Position.Y-enemy3.Sprite.Position.Y)<30)
 						{
-							enemy3.Status=Actor.ActorStatus.Finished;
+							enemy3.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(enemy3.Sprite.Position.X,enemy3.Sprite.Position.Y,0.3f)));
 							gs.Score+=100;
 							gs.soundPlayerExplosion.Play();
@@ -479,9 +479,9 @@ namespace GardeRa
 				{
 					foreach(Enemy enemy in enemyManager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && enemy.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy.Sprite.Position.Y)<32)
+						if(player.playerStatus==Player.PlayerStatus.Normal && enemy.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-enemy.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy.Sprite.Position.Y)<32)
 						{
-							enemy.Status=Actor.ActorStatus.Finished;
+							enemy.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -491,18 +491,18 @@ namespace GardeRa
 					
 					foreach(Item item in itemManager.Children)
 					{
-						if(item.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-item.Sprite.Position.X)<45 && Math.Abs(player.Sprite.Position.Y-item.Sprite.Position.Y)<45)
+						if(item.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-item.Sprite.Position.X)<45 && Math.Abs(player.Sprite.Position.Y-item.Sprite.Position.Y)<45)
 						{
-							item.Status=Actor.ActorStatus.Finished;
+							item.Status=Actor.ActorStatus.Dead;
 							gs.Score+=10;
 						}
 					}
 					
 					foreach(Enemy2 enemy2 in enemy2Manager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && enemy2.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy2.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy2.Sprite.Position.Y)<32)
+						if(player.playerStatus==Player.PlayerStatus.Normal && enemy2.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-enemy2.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy2.Sprite.Position.Y)<32)
 						{
-							enemy2.Status=Actor.ActorStatus.Finished;
+							enemy2.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -512,9 +512,9 @@ namespace GardeRa
 					
 					foreach(Enemy3 enemy3 in enemy3Manager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && enemy3.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-enemy3.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy3.Sprite.Position.Y)<32)
+						if(player.playerStatus==Player.PlayerStatus.Normal && enemy3.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-enemy3.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy3.Sprite.Position.Y)<32)
 						{
-							enemy3.Status=Actor.ActorStatus.Finished;
+							enemy3.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -526,7 +526,7 @@ namespace GardeRa
 					
 					foreach(Boss boss in bossManager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && boss.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-boss.Sprite.Position.X)<42 && Math.Abs(player.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
+						if(player.playerStatus==Player.PlayerStatus.Normal && boss.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-boss.Sprite.Position.X)<42 && Math.Abs(player.Sprite.Position.Y-boss.Sprite.Position.Y)<bossY)
 						{
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
@@ -537,9 +537,9 @@ namespace GardeRa
 					
 					foreach(EnemyBullet bullet in enemyBulletManager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<16 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<16)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<16 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<16)
 						{
-							bullet.Status=Actor.ActorStatus.Finished;
+							bullet.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -549,9 +549,9 @@ namespace GardeRa
 					
 					foreach(Enemy2Bullet bullet in enemy2BulletManager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<14 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<14)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<14 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<14)
 						{
-							bullet.Status=Actor.ActorStatus.Finished;
+							bullet.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -561,9 +561,9 @@ namespace GardeRa
 					
 					foreach(Enemy3Bullet bullet in enemy3BulletManager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<110 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<2)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<110 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<2)
 						{
-							bullet.Status=Actor.ActorStatus.Finished;
+							bullet.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -573,9 +573,9 @@ namespace GardeRa
 					
 					foreach(BossBullet bullet in bossBulletManager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
 						{
-							bullet.Status=Actor.ActorStatus.Finished;
+							bullet.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -585,9 +585,9 @@ namespace GardeRa
 					
 					foreach(BossBullet2 bullet in bossBullet2Manager.Children)
 					{
-						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Moving && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
+						if(player.playerStatus==Player.PlayerStatus.Normal && bullet.Status==Actor.ActorStatus.Action && Math.Abs(player.Sprite.Position.X-bullet.Sprite.Position.X)<10 && Math.Abs(player.Sprite.Position.Y-bullet.Sprite.Position.Y)<10)
 						{
-							bullet.Status=Actor.ActorStatus.Finished;
+							bullet.Status=Actor.ActorStatus.Dead;
 							effectManager.AddChild(new Explosion(gs,"explosion",gs.textureExplosion,new Vector3(player.Sprite.Position.X,player.Sprite.Position.Y,0.3f)));
 							player.playerStatus=Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -599,9 +599,9 @@ namespace GardeRa
 					{
 						foreach(Item item in itemManager.Children)
 						{
-							if(item.Status!=Actor.ActorStatus.Moving)
+							if(item.Status!=Actor.ActorStatus.Action)
 								continue;
-							item.Status=Actor.ActorStatus.Finished;
+							item.Status=Actor.ActorStatus.Dead;
 							itemGetManager.AddChild(new ItemGet(gs,"itemGet",gs.textureItemGet,new Vector3(item.Sprite.Position.X,item.Sprite.Position.Y,0.3f)));
 							gs.Score+=10;
 						}

@@ -41,20 +41,20 @@ namespace GardeRa
 					foreach(HighBullet highBullet in highBulletManagerActor.Children)// @2012.7.11
 					{
 						//存在していなければ判定しない
-						if(highBullet.Status!=ActorStatus.Normal)
+						if(highBullet.Status!=ActorStatus.Action)
 							continue;
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Action || highBullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(highBullet.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
-								highBullet.Status=ActorStatus.Died;
+								highBullet.Status=ActorStatus.Dead;
 								enemy.Sprite.HP-=10;
 								if(enemy.Sprite.HP<=0)
 								{
-									enemy.Status=ActorStatus.Died;
+									enemy.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy.Sprite.Position.X,
@@ -73,15 +73,15 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Action || highBullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(highBullet.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
-								highBullet.Status=ActorStatus.Died;
+								highBullet.Status=ActorStatus.Dead;
 								enemy2.Sprite.HP-=10;
 								if(enemy2.Sprite.HP<=0)
 								{
-									enemy2.Status=ActorStatus.Died;
+									enemy2.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy2.Sprite.Position.X,
@@ -100,15 +100,15 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Action || highBullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-enemy3.Sprite.Position.X)<16 && Math.Abs(highBullet.Sprite.Position.Y-enemy3.Sprite.Position.Y)<16)
 							{
-								highBullet.Status=ActorStatus.Died;
+								highBullet.Status=ActorStatus.Dead;
 								enemy3.Sprite.HP-=10;
 								if(enemy3.Sprite.HP<=0)
 								{
-									enemy3.Status=ActorStatus.Died;
+									enemy3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy3.Sprite.Position.X,
@@ -127,16 +127,16 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal || highBullet.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Action || highBullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(highBullet.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(highBullet.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
-								highBullet.Status=ActorStatus.Died;
+								highBullet.Status=ActorStatus.Dead;
 								boss3.Sprite.HP-=10;
 								Global.bossLife=boss3.Sprite.HP;
 								if(boss3.Sprite.HP<=0)
 								{
-									boss3.Status=ActorStatus.Died;
+									boss3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(boss3.Sprite.Position.X,
@@ -167,16 +167,16 @@ namespace GardeRa
 					foreach(FinishBullet finishBullet in finishBulletManagerActor.Children)// @2012.7.15
 					{
 						//存在していなければ判定しない
-						if(finishBullet.Status!=ActorStatus.Normal)
+						if(finishBullet.Status!=ActorStatus.Action)
 							continue;
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-enemy.Sprite.Position.X)<10)
 							{
-								enemy.Status=ActorStatus.Died;
+								enemy.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy.Sprite.Position.X,
@@ -189,11 +189,11 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-enemy2.Sprite.Position.X)<10)
 							{
-								enemy2.Status=ActorStatus.Died;
+								enemy2.Status=ActorStatus.Dead;
 								explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy2.Sprite.Position.X,
@@ -206,11 +206,11 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-enemy3.Sprite.Position.X)<10)
 							{
-								enemy3.Status=ActorStatus.Died;
+								enemy3.Status=ActorStatus.Dead;
 								explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy3.Sprite.Position.X,
@@ -223,7 +223,7 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Action)
 								continue;
 							if(!OnHit && Math.Abs(boss3.Sprite.Position.X-finishBullet.Sprite.Position.X)<=6)
 							{
@@ -237,7 +237,7 @@ namespace GardeRa
 										                            										0.3f)));
 								if(boss3.Sprite.HP<=0)
 								{
-									boss3.Status=ActorStatus.Died;
+									boss3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(boss3.Sprite.Position.X,
@@ -264,11 +264,11 @@ namespace GardeRa
 						
 						foreach(BossLaser bossLaser in bossLaserManagerActor.Children)
 						{
-							if(bossLaser.Status!=ActorStatus.Normal)
+							if(bossLaser.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-bossLaser.Sprite.Position.X)<10)
 							{
-								bossLaser.Status=ActorStatus.Died;
+								bossLaser.Status=ActorStatus.Dead;
 								gs.Score += 10;
 							}
 						}
@@ -276,11 +276,11 @@ namespace GardeRa
 						// アイテムの取得技
 						foreach(Item item in itemManagerActor.Children)
 						{
-							if(item.Status!=ActorStatus.Normal)
+							if(item.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-item.Sprite.Position.X)<10)
 							{
-								item.Status=ActorStatus.Died;
+								item.Status=ActorStatus.Dead;
 								itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																	 gs.textureItemGet,
 																	new Vector3(item.Sprite.Position.X,
@@ -293,11 +293,11 @@ namespace GardeRa
 						// 敵弾撃破技
 						foreach(EnemyBullet enemyBullet in enemyBulletManagerActor.Children)
 						{
-							if(enemyBullet.Status!=ActorStatus.Normal)
+							if(enemyBullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-enemyBullet.Sprite.Position.X)<10)
 							{
-								enemyBullet.Status=ActorStatus.Died;
+								enemyBullet.Status=ActorStatus.Dead;
 								itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																	 gs.textureItemGet,
 																	new Vector3(enemyBullet.Sprite.Position.X,
@@ -309,11 +309,11 @@ namespace GardeRa
 						
 						foreach(Enemy2Bullet enemy2Bullet in enemy2BulletManagerActor.Children)
 						{
-							if(enemy2Bullet.Status!=ActorStatus.Normal)
+							if(enemy2Bullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-enemy2Bullet.Sprite.Position.X)<10)
 							{
-								enemy2Bullet.Status=ActorStatus.Died;
+								enemy2Bullet.Status=ActorStatus.Dead;
 								itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																	 gs.textureItemGet,
 																	new Vector3(enemy2Bullet.Sprite.Position.X,
@@ -325,11 +325,11 @@ namespace GardeRa
 						
 						foreach(Enemy3Bullet enemy3Bullet in enemy3BulletManagerActor.Children)
 						{
-							if(enemy3Bullet.Status!=ActorStatus.Normal)
+							if(enemy3Bullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-enemy3Bullet.Sprite.Position.X)<10)
 							{
-								enemy3Bullet.Status=ActorStatus.Died;
+								enemy3Bullet.Status=ActorStatus.Dead;
 								itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																	 gs.textureItemGet,
 																	new Vector3(enemy3Bullet.Sprite.Position.X,
@@ -341,11 +341,11 @@ namespace GardeRa
 						
 						foreach(Boss3Bullet boss3Bullet in bossBullet3ManagerActor.Children)
 						{
-							if(boss3Bullet.Status!=ActorStatus.Normal)
+							if(boss3Bullet.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(finishBullet.Sprite.Position.X-boss3Bullet.Sprite.Position.X)<10)
 							{
-								boss3Bullet.Status=ActorStatus.Died;
+								boss3Bullet.Status=ActorStatus.Dead;
 								itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																	 gs.textureItemGet,
 																	new Vector3(boss3Bullet.Sprite.Position.X,
@@ -361,20 +361,20 @@ namespace GardeRa
 					foreach(Bullet bu in bulletManagerActor.Children)
 					{
 						//存在していなければ判定しない
-						if(bu.Status!=ActorStatus.Normal)
+						if(bu.Status!=ActorStatus.Action)
 							continue;
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Action || bu.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(bu.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
-								bu.Status=ActorStatus.Died;
+								bu.Status=ActorStatus.Dead;
 								enemy.Sprite.HP-=10;
 								if(enemy.Sprite.HP<=0)
 								{
-									enemy.Status=ActorStatus.Died;
+									enemy.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy.Sprite.Position.X,
@@ -393,15 +393,15 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Action || bu.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(bu.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
-								bu.Status=ActorStatus.Died;
+								bu.Status=ActorStatus.Dead;
 								enemy2.Sprite.HP-=10;
 								if(enemy2.Sprite.HP<=0)
 								{
-									enemy2.Status=ActorStatus.Died;
+									enemy2.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy2.Sprite.Position.X,
@@ -420,15 +420,15 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Action || bu.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-enemy3.Sprite.Position.X)<20 && Math.Abs(bu.Sprite.Position.Y-enemy3.Sprite.Position.Y)<20)
 							{
-								bu.Status=ActorStatus.Died;
+								bu.Status=ActorStatus.Dead;
 								enemy3.Sprite.HP-=10;
 								if(enemy3.Sprite.HP<=0)
 								{
-									enemy3.Status=ActorStatus.Died;
+									enemy3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy3.Sprite.Position.X,
@@ -447,16 +447,16 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal || bu.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Action || bu.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bu.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(bu.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
-								bu.Status=ActorStatus.Died;
+								bu.Status=ActorStatus.Dead;
 								boss3.Sprite.HP-=10;
 								Global.bossLife=boss3.Sprite.HP;
 								if(boss3.Sprite.HP<=0)
 								{
-									boss3.Status=ActorStatus.Died;
+									boss3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(boss3.Sprite.Position.X,
@@ -487,20 +487,20 @@ namespace GardeRa
 					foreach(BallBullet bb in ballBulletManagerActor.Children)
 					{
 						//存在していなければ判定しない
-						if(bb.Status!=ActorStatus.Normal)
+						if(bb.Status!=ActorStatus.Action)
 							continue;
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Action || bb.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-enemy.Sprite.Position.X)<10 && Math.Abs(bb.Sprite.Position.Y-enemy.Sprite.Position.Y)<10)
 							{
-								bb.Status=ActorStatus.Died;
+								bb.Status=ActorStatus.Dead;
 								enemy.Sprite.HP-=3;
 								if(enemy.Sprite.HP<=0)
 								{
-									enemy.Status=ActorStatus.Died;
+									enemy.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy.Sprite.Position.X,
@@ -519,15 +519,15 @@ namespace GardeRa
 	
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Action || bb.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-enemy2.Sprite.Position.X)<10 && Math.Abs(bb.Sprite.Position.Y-enemy2.Sprite.Position.Y)<10)
 							{
-								bb.Status=ActorStatus.Died;
+								bb.Status=ActorStatus.Dead;
 								enemy2.Sprite.HP-=3;
 								if(enemy2.Sprite.HP<=0)
 								{
-									enemy2.Status=ActorStatus.Died;
+									enemy2.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy2.Sprite.Position.X,
@@ -546,15 +546,15 @@ namespace GardeRa
 	
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Action || bb.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-enemy3.Sprite.Position.X)<10 && Math.Abs(bb.Sprite.Position.Y-enemy3.Sprite.Position.Y)<10)
 							{
-								bb.Status=ActorStatus.Died;
+								bb.Status=ActorStatus.Dead;
 								enemy3.Sprite.HP-=3;
 								if(enemy3.Sprite.HP<=0)
 								{
-									enemy3.Status=ActorStatus.Died;
+									enemy3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy3.Sprite.Position.X,
@@ -573,16 +573,16 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal || bb.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Action || bb.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(bb.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(bb.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
-								bb.Status=ActorStatus.Died;
+								bb.Status=ActorStatus.Dead;
 								boss3.Sprite.HP-=3;
 								Global.bossLife=boss3.Sprite.HP;
 								if(boss3.Sprite.HP<=0)
 								{
-									boss3.Status=ActorStatus.Died;
+									boss3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(boss3.Sprite.Position.X,
@@ -616,11 +616,11 @@ namespace GardeRa
 						foreach(Item item in itemManagerActor.Children)
 						{
 							//存在していなければ判定しない
-							if(item.Status!=ActorStatus.Normal)
+							if(item.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(ba.Sprite.Position.X-item.Sprite.Position.X)<30 && Math.Abs(ba.Sprite.Position.Y-item.Sprite.Position.Y)<30)
 							{
-								item.Status=ActorStatus.Died;
+								item.Status=ActorStatus.Dead;
 								gs.Score += 10;
 							}
 							
@@ -628,11 +628,11 @@ namespace GardeRa
 						//対敵
 						foreach(Enemy enemy in enemyManagerActor.Children)
 						{
-							if(enemy.Status!=ActorStatus.Normal)
+							if(enemy.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(ba.Sprite.Position.X-enemy.Sprite.Position.X)<30 && Math.Abs(ba.Sprite.Position.Y-enemy.Sprite.Position.Y)<30)
 							{
-								enemy.Status=ActorStatus.Died;
+								enemy.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy.Sprite.Position.X,
@@ -645,11 +645,11 @@ namespace GardeRa
 						
 						foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 						{
-							if(enemy2.Status!=ActorStatus.Normal)
+							if(enemy2.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(ba.Sprite.Position.X-enemy2.Sprite.Position.X)<30 && Math.Abs(ba.Sprite.Position.Y-enemy2.Sprite.Position.Y)<30)
 							{
-								enemy2.Status=ActorStatus.Died;
+								enemy2.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy2.Sprite.Position.X,
@@ -662,11 +662,11 @@ namespace GardeRa
 						
 						foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 						{
-							if(enemy3.Status!=ActorStatus.Normal)
+							if(enemy3.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(ba.Sprite.Position.X-enemy3.Sprite.Position.X)<30 && Math.Abs(ba.Sprite.Position.Y-enemy3.Sprite.Position.Y)<30)
 							{
-								enemy3.Status=ActorStatus.Died;
+								enemy3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(enemy3.Sprite.Position.X,
@@ -679,7 +679,7 @@ namespace GardeRa
 						
 						foreach(Boss3 boss3 in boss3ManagerActor.Children)
 						{
-							if(boss3.Status!=ActorStatus.Normal)
+							if(boss3.Status!=ActorStatus.Action)
 								continue;
 							if(Math.Abs(ba.Sprite.Position.X-boss3.Sprite.Position.X)<30 && Math.Abs(ba.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 							{
@@ -687,7 +687,7 @@ namespace GardeRa
 								Global.bossLife=boss3.Sprite.HP;
 								if(boss3.Sprite.HP<=0)
 								{
-									boss3.Status=ActorStatus.Died;
+									boss3.Status=ActorStatus.Dead;
 									explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 																	 gs.textureExplosion,
 																	new Vector3(boss3.Sprite.Position.X,
@@ -719,11 +719,11 @@ namespace GardeRa
 					{
 					foreach(Enemy enemy in enemyManagerActor.Children)
 					{
-						if(enemy.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(enemy.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy.Sprite.Position.Y)<32)
 						{
-							enemy.Status=ActorStatus.Died;
+							enemy.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -737,22 +737,22 @@ namespace GardeRa
 					}
 					foreach(Item item in itemManagerActor.Children)
 					{
-						if(item.Status != ActorStatus.Normal)
+						if(item.Status != ActorStatus.Action)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X - item.Sprite.Position.X)<45 
 						   && Math.Abs(player.Sprite.Position.Y - item.Sprite.Position.Y)<45)
 						{
-							item.Status = ActorStatus.Died;
+							item.Status = ActorStatus.Dead;
 							gs.Score += 10;
 						}
 					}
 					foreach(Enemy2 enemy2 in enemy2ManagerActor.Children)
 					{
-						if(enemy2.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(enemy2.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy2.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy2.Sprite.Position.Y)<32)
 						{
-							enemy2.Status=ActorStatus.Died;
+							enemy2.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -766,11 +766,11 @@ namespace GardeRa
 					}
 					foreach(Enemy3 enemy3 in enemy3ManagerActor.Children)
 					{
-						if(enemy3.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(enemy3.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy3.Sprite.Position.X)<32 && Math.Abs(player.Sprite.Position.Y-enemy3.Sprite.Position.Y)<32)
 						{
-							enemy3.Status=ActorStatus.Died;
+							enemy3.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -784,7 +784,7 @@ namespace GardeRa
 					}
 					foreach(Boss3 boss3 in boss3ManagerActor.Children)
 					{
-						if(boss3.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(boss3.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-boss3.Sprite.Position.X)<38 && Math.Abs(player.Sprite.Position.Y-boss3.Sprite.Position.Y)<130)
 						{
@@ -801,11 +801,11 @@ namespace GardeRa
 					}
 					foreach(EnemyBullet enemyBullet in enemyBulletManagerActor.Children)
 					{
-						if(enemyBullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(enemyBullet.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemyBullet.Sprite.Position.X)<16 && Math.Abs(player.Sprite.Position.Y-enemyBullet.Sprite.Position.Y)<16)
 						{
-							enemyBullet.Status=ActorStatus.Died;
+							enemyBullet.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -819,11 +819,11 @@ namespace GardeRa
 					}
 					foreach(Enemy2Bullet enemy2Bullet in enemy2BulletManagerActor.Children)
 					{
-						if(enemy2Bullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(enemy2Bullet.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy2Bullet.Sprite.Position.X)<14 && Math.Abs(player.Sprite.Position.Y-enemy2Bullet.Sprite.Position.Y)<14)
 						{
-							enemy2Bullet.Status=ActorStatus.Died;
+							enemy2Bullet.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -837,11 +837,11 @@ namespace GardeRa
 					}
 					foreach(Enemy3Bullet enemy3Bullet in enemy3BulletManagerActor.Children)
 					{
-						if(enemy3Bullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(enemy3Bullet.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-enemy3Bullet.Sprite.Position.X)<110 && Math.Abs(player.Sprite.Position.Y-enemy3Bullet.Sprite.Position.Y)<2)
 					{
-							enemy3Bullet.Status=ActorStatus.Died;
+							enemy3Bullet.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -855,11 +855,11 @@ namespace GardeRa
 					}
 					foreach(Boss3Bullet boss3Bullet in bossBullet3ManagerActor.Children)
 					{
-						if(boss3Bullet.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(boss3Bullet.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 							continue;
 						if(Math.Abs(player.Sprite.Position.X-boss3Bullet.Sprite.Position.X)<=12 && Math.Abs(player.Sprite.Position.Y-boss3Bullet.Sprite.Position.Y)<=12)
 						{
-							boss3Bullet.Status=ActorStatus.Died;
+							boss3Bullet.Status=ActorStatus.Dead;
 							explosionManagerActor.AddChild(new Explosion(gs, "explosion",
 															 gs.textureExplosion,
 															new Vector3(player.Sprite.Position.X,
@@ -873,7 +873,7 @@ namespace GardeRa
 					}
 					foreach(BossLaser bossLaser in bossLaserManagerActor.Children)
 					{
-						if(bossLaser.Status!=ActorStatus.Normal || player.playerStatus!=Player.PlayerStatus.Normal)
+						if(bossLaser.Status!=ActorStatus.Action || player.playerStatus!=Player.PlayerStatus.Normal)
 						continue;
 						if(bossLaser.Sprite.Scale.Y>=5 && Math.Abs(player.Sprite.Position.Y-bossLaser.Sprite.Position.Y)<=50)
 						{
@@ -893,9 +893,9 @@ namespace GardeRa
 						foreach(Item item in itemManagerActor.Children)
 						{
 							// 後ろに行くアイテムも同様に扱う
-							if(item.Status!=ActorStatus.Normal)
+							if(item.Status!=ActorStatus.Action)
 								continue;
-							item.Status = ActorStatus.Died;
+							item.Status = ActorStatus.Dead;
 							itemGetManagerActor.AddChild(new ItemGet(gs, "itemGet",
 																 gs.textureItemGet,
 																new Vector3(item.Sprite.Position.X,

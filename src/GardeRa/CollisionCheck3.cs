@@ -41,22 +41,22 @@ namespace GardeRa
 				//ボスとハイパー弾の衝突判定
 				foreach(HighBullet highBullet in highBullets.Children)
 				{
-					if(highBullet.Status == ActorStatus.Normal)
+					if(highBullet.Status == ActorStatus.Action)
 					{
 						foreach(Boss4 test in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Normal)
+							if(test.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(highBullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
 								{
 									if(Math.Abs(highBullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
 									{
-										highBullet.Status = ActorStatus.Die;
+										highBullet.Status = ActorStatus.Dead;
 										test.Sprite.HP -= 10;
 										Global.bossLife = test.Sprite.HP;
 										if(test.Sprite.HP <= 0)
 										{
-											test.Status = ActorStatus.Die;
+											test.Status = ActorStatus.Dead;
 											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
 											for(int i = 0; i < 10; i++)
 											{
@@ -75,17 +75,17 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal && highBullet.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Action && highBullet.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(highBullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
 									if(Math.Abs(highBullet.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
 									{
-										highBullet.Status = ActorStatus.Die;
+										highBullet.Status = ActorStatus.Dead;
 										boss4Child.Sprite.HP -= 10;
 										if(boss4Child.Sprite.HP <= 0)
 										{
-											boss4Child.Status = ActorStatus.Die;
+											boss4Child.Status = ActorStatus.Dead;
 											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
 											gs.Score += 100;
 											gs.soundPlayerExplosion.Play();
@@ -101,11 +101,11 @@ namespace GardeRa
 				//ボスとファイナルの衝突判定
 				foreach(FinishBullet finishBullet in finishBullets.Children)
 				{
-					if(finishBullet.Status == ActorStatus.Normal)
+					if(finishBullet.Status == ActorStatus.Action)
 					{
 						foreach(Boss4 test in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Normal)
+							if(test.Status == ActorStatus.Action)
 							{
 								if(!(OnHit))
 								{
@@ -119,7 +119,7 @@ namespace GardeRa
 								}
 								if(test.Sprite.HP <= 0)
 								{
-									test.Status = ActorStatus.Die;
+									test.Status = ActorStatus.Dead;
 									effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
 									for(int i = 0; i < 10; i++)
 									{
@@ -136,14 +136,14 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(finishBullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
 									boss4Child.Sprite.HP -= 450;
 									if(boss4Child.Sprite.HP <= 0)
 									{
-										boss4Child.Status = ActorStatus.Die;
+										boss4Child.Status = ActorStatus.Dead;
 										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
 										gs.Score += 100;
 										gs.soundPlayerExplosion.Play();
@@ -154,10 +154,10 @@ namespace GardeRa
 						}
 						foreach(EnemyBullet enemyBullet in enemyBulletManager.Children)
 						{
-							if((enemyBullet.Status == ActorStatus.Normal)
+							if((enemyBullet.Status == ActorStatus.Action)
 								&&(Math.Abs(finishBullet.Sprite.Position.X - enemyBullet.Sprite.Position.X) < 10.0f))
 							{
-								enemyBullet.Status = ActorStatus.Die;
+								enemyBullet.Status = ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
 									gs.textureItemGet, new Vector3(enemyBullet.Sprite.Position.X,
 									enemyBullet.Sprite.Position.Y, 0.3f)));
@@ -166,19 +166,19 @@ namespace GardeRa
 						}
 						foreach(BossLaser bossLaser in bossLaserManager.Children)
 						{
-							if((bossLaser.Status == ActorStatus.Normal) 
+							if((bossLaser.Status == ActorStatus.Action) 
 								&&(Math.Abs(finishBullet.Sprite.Position.X - bossLaser.Sprite.Position.X) < 10.0f))
 							{
-								bossLaser.Status = ActorStatus.Die;
+								bossLaser.Status = ActorStatus.Dead;
 								gs.Score += 10;
 							}
 						}
 						foreach(BossPlasma bossPlasma in bossPlasmaManager.Children)
 						{
-							if((bossPlasma.Status == ActorStatus.Normal) 
+							if((bossPlasma.Status == ActorStatus.Action) 
 								&&(Math.Abs(finishBullet.Sprite.Position.X - bossPlasma.Sprite.Position.X) < 3.0f))
 							{
-								bossPlasma.Status = ActorStatus.Die;
+								bossPlasma.Status = ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
 									gs.textureItemGet, new Vector3(bossPlasma.Sprite.Position.X,
 									bossPlasma.Sprite.Position.Y, 0.3f)));
@@ -188,10 +188,10 @@ namespace GardeRa
 						
 						foreach(Item item in itemManager.Children)
 						{
-							if((item.Status == ActorStatus.Normal) 
+							if((item.Status == ActorStatus.Action) 
 								&&(Math.Abs(finishBullet.Sprite.Position.X - item.Sprite.Position.X) < 10.0f))
 							{
-								item.Status = ActorStatus.Die;
+								item.Status = ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
 									gs.textureItemGet, new Vector3(item.Sprite.Position.X,
 									item.Sprite.Position.Y, 0.3f)));
@@ -201,10 +201,10 @@ namespace GardeRa
 						
 						foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
 						{
-							if((bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.Second)
+							if((bul2.Status == ActorStatus.Action) && (Boss4.pattern != Boss4.Pattern.Second)
 								&&(Math.Abs(finishBullet.Sprite.Position.X - bul2.Sprite.Position.X) < 10.0f))
 							{
-								bul2.Status = ActorStatus.Die;
+								bul2.Status = ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
 									gs.textureItemGet, new Vector3(bul2.Sprite.Position.X,
 									bul2.Sprite.Position.Y, 0.3f)));
@@ -217,22 +217,22 @@ namespace GardeRa
 				//ボスと弾の衝突判定
 				foreach(Bullet bullet in bullets.Children)
 				{
-					if(bullet.Status == ActorStatus.Normal)
+					if(bullet.Status == ActorStatus.Action)
 					{
 						foreach(Boss4 test in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Normal)
+							if(test.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(bullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
 								{
 									if(Math.Abs(bullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
 									{
-										bullet.Status = ActorStatus.Die;
+										bullet.Status = ActorStatus.Dead;
 										test.Sprite.HP -= 15;
 										Global.bossLife = test.Sprite.HP;
 										if(test.Sprite.HP <= 0)
 										{
-											test.Status = ActorStatus.Die;
+											test.Status = ActorStatus.Dead;
 											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
 											for(int i = 0; i < 10; i++)
 											{
@@ -251,17 +251,17 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal && bullet.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Action && bullet.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(bullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
 									if(Math.Abs(bullet.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
 									{
-										bullet.Status = ActorStatus.Die;
+										bullet.Status = ActorStatus.Dead;
 										boss4Child.Sprite.HP -= 10;
 										if(boss4Child.Sprite.HP <= 0)
 										{
-											boss4Child.Status = ActorStatus.Die;
+											boss4Child.Status = ActorStatus.Dead;
 											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
 											gs.Score += 100;
 											gs.soundPlayerExplosion.Play();
@@ -277,22 +277,22 @@ namespace GardeRa
 				//ボスとボール弾の衝突判定
 				foreach(BallBullet bullet in ballBulletManager.Children)
 				{
-					if(bullet.Status == ActorStatus.Normal)
+					if(bullet.Status == ActorStatus.Action)
 					{
 						foreach(Boss4 test in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Normal)
+							if(test.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(bullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
 								{
 									if(Math.Abs(bullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
 									{
-										bullet.Status = ActorStatus.Die;
+										bullet.Status = ActorStatus.Dead;
 										test.Sprite.HP -= 3;
 										Global.bossLife = test.Sprite.HP;
 										if(test.Sprite.HP <= 0)
 										{
-											test.Status = ActorStatus.Die;
+											test.Status = ActorStatus.Dead;
 											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
 											for(int i = 0; i < 10; i++)
 											{
@@ -311,17 +311,17 @@ namespace GardeRa
 						}
 						foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 						{
-							if(boss4Child.Status == ActorStatus.Normal && bullet.Status == ActorStatus.Normal)
+							if(boss4Child.Status == ActorStatus.Action && bullet.Status == ActorStatus.Action)
 							{
 								if(Math.Abs(bullet.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 								{
 									if(Math.Abs(bullet.Sprite.Position.Y - boss4Child.Sprite.Position.Y) < 50.0f)
 									{
-										bullet.Status = ActorStatus.Die;
+										bullet.Status = ActorStatus.Dead;
 										boss4Child.Sprite.HP -= 10;
 										if(boss4Child.Sprite.HP <= 0)
 										{
-											boss4Child.Status = ActorStatus.Die;
+											boss4Child.Status = ActorStatus.Dead;
 											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
 											gs.Score += 100;
 											gs.soundPlayerExplosion.Play();
@@ -340,17 +340,17 @@ namespace GardeRa
 				{
 					foreach(Item item in itemManager.Children)
 					{
-						if((item.Status == ActorStatus.Normal) 
+						if((item.Status == ActorStatus.Action) 
 							&&(Math.Abs(ball.Sprite.Position.X - item.Sprite.Position.X) < 30.0f)
 							&&(Math.Abs(ball.Sprite.Position.Y - item.Sprite.Position.Y) < 30.0f))
 						{
-							item.Status = ActorStatus.Die;
+							item.Status = ActorStatus.Dead;
 							gs.Score += 10;
 						}
 					}
 					foreach(Boss4 test in boss4Manager.Children)
 					{
-						if(test.Status == ActorStatus.Normal)
+						if(test.Status == ActorStatus.Action)
 						{
 							if(Math.Abs(ball.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
 							{
@@ -360,7 +360,7 @@ namespace GardeRa
 									Global.bossLife = test.Sprite.HP;
 									if(test.Sprite.HP <= 0)
 									{
-										test.Status = ActorStatus.Die;
+										test.Status = ActorStatus.Dead;
 										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
 										for(int i = 0; i < 10; i++)
 										{
@@ -379,7 +379,7 @@ namespace GardeRa
 					}
 					foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 					{
-						if(boss4Child.Status == ActorStatus.Normal)
+						if(boss4Child.Status == ActorStatus.Action)
 						{
 							if(Math.Abs(ball.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 							{
@@ -388,7 +388,7 @@ namespace GardeRa
 									boss4Child.Sprite.HP -= 10;
 									if(boss4Child.Sprite.HP <= 0)
 									{
-										boss4Child.Status = ActorStatus.Die;
+										boss4Child.Status = ActorStatus.Dead;
 										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
 										gs.Score += 100;
 										gs.soundPlayerExplosion.Play();
@@ -405,11 +405,11 @@ namespace GardeRa
 					//プレイヤーとアイテムの衝突判定
 					foreach(Item item in itemManager.Children)
 					{
-						if((item.Status == ActorStatus.Normal) 
+						if((item.Status == ActorStatus.Action) 
 							&&(Math.Abs(player.Sprite.Position.X - item.Sprite.Position.X) < 45.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - item.Sprite.Position.Y) < 45.0f))
 						{
-							item.Status = ActorStatus.Die;
+							item.Status = ActorStatus.Dead;
 							gs.Score += 10;
 						}
 					}
@@ -417,7 +417,7 @@ namespace GardeRa
 					//プレイヤーとボスとの当たり判定
 					foreach(Boss4 test in boss4Manager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (test.Status == ActorStatus.Normal) 
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (test.Status == ActorStatus.Action) 
 							&&(Math.Abs(player.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - test.Sprite.Position.Y) < 48.0f))
 						{
@@ -431,7 +431,7 @@ namespace GardeRa
 					
 					foreach(Boss4Child boss4Child in boss4ChildManager.Children)
 					{
-						if(boss4Child.Status == ActorStatus.Normal && player.playerStatus == Player.PlayerStatus.Normal)
+						if(boss4Child.Status == ActorStatus.Action && player.playerStatus == Player.PlayerStatus.Normal)
 						{
 							if(Math.Abs(player.Sprite.Position.X - boss4Child.Sprite.Position.X) < 30.0f)
 							{
@@ -443,7 +443,7 @@ namespace GardeRa
 									gs.NumShips--;
 									if(boss4Child.Sprite.HP <= 0)
 									{
-										boss4Child.Status = ActorStatus.Die;
+										boss4Child.Status = ActorStatus.Dead;
 										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4Child.Sprite.Position.X), (boss4Child.Sprite.Position.Y), 0.3f)));
 										gs.Score += 100;
 										gs.soundPlayerExplosion.Play();
@@ -457,11 +457,11 @@ namespace GardeRa
 					//プレイヤーと弾の当たり判定
 					foreach(EnemyBullet bul in enemyBulletManager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul.Status == ActorStatus.Normal) 
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul.Status == ActorStatus.Action) 
 							&&(Math.Abs(player.Sprite.Position.X - bul.Sprite.Position.X) < 16.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul.Sprite.Position.Y) < 16.0f))
 						{
-							bul.Status = ActorStatus.Die;
+							bul.Status = ActorStatus.Dead;
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -472,11 +472,11 @@ namespace GardeRa
 					//プレイヤーとボスの弾の当たり判定(ビーム以外)
 					foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul2.Status == ActorStatus.Normal) && (Boss4.pattern != Boss4.Pattern.Second)
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul2.Status == ActorStatus.Action) && (Boss4.pattern != Boss4.Pattern.Second)
 							&&(Math.Abs(player.Sprite.Position.X - bul2.Sprite.Position.X) <= 12.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul2.Sprite.Position.Y) <= 12.0f))
 						{
-							bul2.Status = ActorStatus.Die;
+							bul2.Status = ActorStatus.Dead;
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -487,7 +487,7 @@ namespace GardeRa
 					//プレイヤーとレーザーの当たり判定
 					foreach(BossLaser bul3 in bossLaserManager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul3.Status == ActorStatus.Normal) && (bul3.Sprite.Scale.Y >= 5.0f)
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul3.Status == ActorStatus.Action) && (bul3.Sprite.Scale.Y >= 5.0f)
 							&&(Math.Abs(player.Sprite.Position.Y - bul3.Sprite.Position.Y) <= 50.0f))
 						{
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
@@ -500,7 +500,7 @@ namespace GardeRa
 					//プレイヤーとプラズマの当たり判定
 					foreach(BossPlasma bul4 in bossPlasmaManager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul4.Status == ActorStatus.Normal) && (bul4.Sprite.Scale.X >= 3.0f)
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul4.Status == ActorStatus.Action) && (bul4.Sprite.Scale.X >= 3.0f)
 							&&((Math.Pow(player.Sprite.Position.X - bul4.Sprite.Position.X,2)) <= (40.0f*40.0f)+(50.0f*50.0f))
 							&&((Math.Pow(player.Sprite.Position.Y - bul4.Sprite.Position.Y,2)) <= (40.0f*40.0f)+(50.0f*50.0f)))
 						{
@@ -515,9 +515,9 @@ namespace GardeRa
 					{
 						foreach(Item item in itemManager.Children)
 						{
-							if(item.Status != ActorStatus.Normal)
+							if(item.Status != ActorStatus.Action)
 								continue;
-							item.Status = ActorStatus.Die;
+							item.Status = ActorStatus.Dead;
 							itemGetManager.AddChild(new ItemGet(gs, "itemGet",
 								gs.textureItemGet, new Vector3(item.Sprite.Position.X,
 								item.Sprite.Position.Y, 0.3f)));

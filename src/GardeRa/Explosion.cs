@@ -29,7 +29,7 @@ namespace GardeRa
             //徐々に透過して大きくなる
             if((++cnt)>=30)
             {
-                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dispose;
+                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
             }
             sprite.SetColor(new Vector4(1f, 1f, 1f, (30-cnt)/30f));
             sprite.Scale.X += 0.02f;

@@ -40,7 +40,7 @@ namespace GardeRa
             //画面外にいったら削除
             if (gs.rectScreen.Width + sprite.Width < sprite.Position.X)
             {
-                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dispose;
+                Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 OnDead = true;
                 CollisionCheck.OnHit = false;
                 CollisionCheck2.OnHit = false;

@@ -186,7 +186,7 @@ namespace GardeRa
                             gs.dif.bulletCommF = gs.dif.bulletComm[(int)gs.difficult];
 
                             Player player1 = (Player)gs.Root.Search("Player");
-                            player1.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Active;
+                            player1.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Action;
                             player1.Initilize();
 
                             gs.textureBoss = new Texture2D("/Application/resources/Boss.png", false);
@@ -419,7 +419,7 @@ namespace GardeRa
                             if (conti == 0)
                             {
                                 Player player = (Player)gs.Root.Search("Player");
-                                player.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Active;
+                                player.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Action;
                                 player.playerStatus = Player.PlayerStatus.Invincible;
                                 gs.NumShips = 10;
                                 gs.Score = 0;

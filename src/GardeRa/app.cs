@@ -36,7 +36,7 @@ namespace GardeRa
 
 		public override void Render()
 		{
-            if (sprite != null && this.Status == ActorStatus.ACTIVE) sprite.Render();
+            if (sprite != null && this.Status == ActorStatus.Action) sprite.Render();
             base.Render();
 		}
 	}
@@ -248,7 +248,7 @@ namespace GardeRa
                 if (sprite.Position.X < -sprite.Width || sprite.Position.Y < -sprite.Height ||
                     gs.rectScreen.Width + sprite.Width < sprite.Position.X || gs.rectScreen.Height + sprite.Height < sprite.Position.Y)
                 {
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                     largeCnt = 0;
                 }
                 else
@@ -313,7 +313,7 @@ namespace GardeRa
                 if (Sprite.HP <= 0)
                 {
                     //HPが0になったら削除
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 }
             }
             base.Update();
@@ -402,7 +402,7 @@ namespace GardeRa
                 if (sprite.Position.X < 0)
                 {
                     //敵が画面外に出たら削除する（左上が0,0）
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 }
 
                 if (cnt % gs.dif.enemyBF == 0)
@@ -470,7 +470,7 @@ namespace GardeRa
                     sprite.Position.X > gs.rectScreen.Width + sprite.Width)
                 {
                     //敵が画面外に出たら削除する（左上が0,0）
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 }
 
                 if (cnt % gs.dif.enemy2BF == 0)
@@ -530,7 +530,7 @@ namespace GardeRa
                 if (sprite.Position.X < -sprite.Width || sprite.Position.Y < -sprite.Height ||
                     gs.rectScreen.Width + sprite.Width < sprite.Position.X || gs.rectScreen.Height + sprite.Height < sprite.Position.Y)
                 {
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 }
             }
             base.Update();
@@ -614,7 +614,7 @@ namespace GardeRa
                 if (sprite.Position.X < -sprite.Width || sprite.Position.Y < -sprite.Height ||
                     gs.rectScreen.Width + sprite.Width < sprite.Position.X || gs.rectScreen.Height + sprite.Height < sprite.Position.Y)
                 {
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 }
             }
             base.Update();
@@ -681,7 +681,7 @@ namespace GardeRa
                 //画面外処理
                 if (sprite.Position.X < 0)
                 {
-                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.WILL_REMOVE;
+                    this.Status = Sce.PlayStation.Framework.Actor.ActorStatus.Dead;
                 }
             }
             base.Update();
