@@ -39,21 +39,21 @@ namespace GardeRa
 				// ハイパー時
 				if ((gs.PadData.Buttons & GamePadButtons.L) != 0)
 				{
-					this.sprite.Position.X = eb.Sprite.Position.X + (float)(30.0f * Math.Cos(0.017453292519943295 * deg));
-					this.sprite.Position.Y = eb.Sprite.Position.Y + (float)(30.0f * Math.Sin(0.017453292519943295 * deg));
+					this.sprite.Position.X = eb.Sprite.Position.X + (float)(30.0f * Math.Cos(Math.PI / 180 * deg));
+					this.sprite.Position.Y = eb.Sprite.Position.Y + (float)(30.0f * Math.Sin(Math.PI / 180 * deg));
 				}
 				else
 				{
-					this.sprite.Position.X = eb.Sprite.Position.X + (float)(60.0f * Math.Cos(0.017453292519943295 * deg));
-					this.sprite.Position.Y = eb.Sprite.Position.Y + (float)(60.0f * Math.Sin(0.017453292519943295 * deg));
+					this.sprite.Position.X = eb.Sprite.Position.X + (float)(60.0f * Math.Cos(Math.PI / 180 * deg));
+					this.sprite.Position.Y = eb.Sprite.Position.Y + (float)(60.0f * Math.Sin(Math.PI / 180 * deg));
 				}
 
 				if (Status == ActorStatus.Action && cnt == 10)
 				{
 					var vec = new Vector2();
 
-					vec.X = (float)(60.0f * Math.Cos(0.017453292519943295 * deg));
-					vec.Y = (float)(60.0f * Math.Sin(0.017453292519943295 * deg));
+					vec.X = (float)(60.0f * Math.Cos(Math.PI / 180 * deg));
+					vec.Y = (float)(60.0f * Math.Sin(Math.PI / 180 * deg));
 
 					// 方向のみ必要な為
 					vec = vec.Normalize();

@@ -78,28 +78,28 @@ namespace GardeRa
                 }
 
                 // ブレーキ＋ショット状態を取得
-                if (((int)gs.PadData.Buttons & 2048) > 0 && ((int)gs.PadData.Buttons & 1024) > 0) {speed = 4; }
-                else if (((int)gs.PadData.Buttons & 2048) > 0) {speed = 6; }
-                else if (((int)gs.PadData.Buttons & 1024) > 0){ speed = 2;}
+                if ((gs.PadData.Buttons & GamePadButtons.R) != 0 && (gs.PadData.Buttons & GamePadButtons.L) != 0) {speed = 4; }
+                else if ((gs.PadData.Buttons & GamePadButtons.R) != 0) {speed = 6; }
+                else if ((gs.PadData.Buttons & GamePadButtons.L) != 0){ speed = 2;}
                 else { speed = 4;}
 
                 // 十字キーで移動
-                if (((int)gs.PadData.Buttons & 1) > 0 ||( gs.PadData.AnalogLeftX <  0.0d ))
+                if ((gs.PadData.Buttons & GamePadButtons.Left) != 0 ||( gs.PadData.AnalogLeftX <  0.0d ))
                 {
                     sprite.Position.X  -= speed;
                     if (sprite.Position.X  < (sprite.Width / 2)) sprite.Position.X  = (sprite.Width / 2);
                 }
-                if (((int)gs.PadData.Buttons & 4) > 0 ||  (gs.PadData.AnalogLeftX>0.0d ))
+                if ((gs.PadData.Buttons & GamePadButtons.Right) != 0 ||  (gs.PadData.AnalogLeftX>0.0d ))
                 {
                     sprite.Position.X  += speed;
                     if (sprite.Position.X  > (gs.rectScreen.Width  - (sprite.Width / 2))) sprite.Position.X  = (gs.rectScreen.Width  - (sprite.Width / 2));
                 }
-                if (((int)gs.PadData.Buttons & 2) > 0 ||  (gs.PadData.AnalogLeftY<0.0d ))
+                if ((gs.PadData.Buttons & GamePadButtons.Up) != 0 ||  (gs.PadData.AnalogLeftY<0.0d ))
                 {
                     sprite.Position.Y  -= speed;
                     if (sprite.Position.Y  < (sprite.Height / 2)) sprite.Position.Y  = (sprite.Height / 2);
                 }
-                if (((int)gs.PadData.Buttons & 8) > 0 ||  (gs.PadData.AnalogLeftY>0.0d ))
+                if ((gs.PadData.Buttons & GamePadButtons.Down) != 0 ||  (gs.PadData.AnalogLeftY>0.0d ))
                 {
                     sprite.Position.Y  += speed;
                     if (sprite.Position.Y  > (gs.rectScreen.Height  - (sprite.Height / 2))) sprite.Position.Y  = (gs.rectScreen.Height  - (sprite.Height / 2));
@@ -107,7 +107,7 @@ namespace GardeRa
 
                 // ○ボタンでビーム発射
 
-                if (((int)gs.PadData.Buttons & (65536 + 16)) > 0 && bulletCnt % 10 == 0)
+                if ((gs.PadData.Buttons & (GamePadButtons.Enter | GamePadButtons.Square)) != 0 && bulletCnt % 10 == 0)
                 {
                     if (gs.Score < gs.dif.bulletCommF)
                     {
@@ -122,7 +122,7 @@ namespace GardeRa
                         gs.Root.Search("bulletManager").AddChild(new Bullet(gs, "bullet", gs.textureBullet, new Vector3(this.Sprite.Position.X, this.Sprite.Position.Y, 0.4f)));
                     }
                 }
-                if(((int)gs.PadData.ButtonsDown & (32)) > 0 && highBullet >= 3600)
+                if((gs.PadData.ButtonsDown & GamePadButtons.Triangle) != 0 && highBullet >= 3600)
                 {
                     for(int i = 0; i < 32; i++)
                     {
@@ -134,7 +134,7 @@ namespace GardeRa
                 {
                     gs.Root.Search("waitHighBullet").AddChild(new WaitHighBullet(gs, "waitHighBullet", gs.textureWaitHighBullet, new Vector3(this.Sprite.Position.X, this.Sprite.Position.Y, 0.4f)));
                 }
-                if (((int)gs.PadData.ButtonsDown & (131072)) > 0 && gs.Bullets > 0 && FinishBullet.OnDead == true)
+                if ((gs.PadData.ButtonsDown & GamePadButtons.Back) != 0 && gs.Bullets > 0 && FinishBullet.OnDead == true)
                 {
                     gs.Root.Search("finishBulletManager").AddChild(new FinishBullet(gs, "finishBullet", gs.textureFinishBullet, new Vector3(0, gs.rectScreen.Height / 2.0f, 0.4f)));
                     gs.Bullets--;
