@@ -34,18 +34,18 @@ namespace GardeRa
 			if (gs.Step == GameFrameworkSample.StepType.GamePlay ||
 				gs.Step == GameFrameworkSample.StepType.GameClear)
 			{
-				var eb = (GameActor)gs.Root.Search("Player");
+				var player = (GameActor)gs.Root.Search("Player");
 
 				// ハイパー時
 				if ((gs.PadData.Buttons & GamePadButtons.L) != 0)
 				{
-					this.sprite.Position.X = eb.Sprite.Position.X + (float)(30.0f * Math.Cos(Math.PI / 180 * deg));
-					this.sprite.Position.Y = eb.Sprite.Position.Y + (float)(30.0f * Math.Sin(Math.PI / 180 * deg));
+					this.sprite.Position.X = player.Sprite.Position.X + (float)(30.0f * Math.Cos(Math.PI / 180 * deg));
+					this.sprite.Position.Y = player.Sprite.Position.Y + (float)(30.0f * Math.Sin(Math.PI / 180 * deg));
 				}
 				else
 				{
-					this.sprite.Position.X = eb.Sprite.Position.X + (float)(60.0f * Math.Cos(Math.PI / 180 * deg));
-					this.sprite.Position.Y = eb.Sprite.Position.Y + (float)(60.0f * Math.Sin(Math.PI / 180 * deg));
+					this.sprite.Position.X = player.Sprite.Position.X + (float)(60.0f * Math.Cos(Math.PI / 180 * deg));
+					this.sprite.Position.Y = player.Sprite.Position.Y + (float)(60.0f * Math.Sin(Math.PI / 180 * deg));
 				}
 
 				if (Status == ActorStatus.Action && cnt == 10)
