@@ -100,14 +100,14 @@ namespace GardeRa
                 {
                     if (Math.Abs(player.Sprite.Position.Y - Sprite.Position.Y) > 2.0f)
                     {
-                        if (player.Sprite.Position.Y >= Sprite.Position.Y && Sprite.Position.Y + speed < (gs.rectScreen.Height - ((float)Sprite.Height / 2.0f)))
+                        if (player.Sprite.Position.Y >= Sprite.Position.Y && Sprite.Position.Y + speed < (gs.rectScreen.Height - (Sprite.Height / 2.0f)))
                             Sprite.Position.Y += speed;
                         else if (player.Sprite.Position.Y < Sprite.Position.Y && Sprite.Position.Y >= (sprite.Height) / 2.0f)
                             Sprite.Position.Y -= speed;
                     }
                     if (Math.Abs(player.Sprite.Position.X - Sprite.Position.X) > 2.0f)
                     {
-                        if (player.Sprite.Position.X >= Sprite.Position.X && Sprite.Position.X + speed < (gs.rectScreen.Width - ((float)Sprite.Width)))
+                        if (player.Sprite.Position.X >= Sprite.Position.X && Sprite.Position.X + speed < (gs.rectScreen.Width - (Sprite.Width)))
                             Sprite.Position.X += speed;
                         else if (player.Sprite.Position.X < Sprite.Position.X && Sprite.Position.X >= gs.rectScreen.Width / 7.0f * 3)
                             Sprite.Position.X -= speed;
@@ -120,14 +120,14 @@ namespace GardeRa
                 {
                     if (Math.Abs(player.Sprite.Position.Y - Sprite.Position.Y) > 2.0f)
                     {
-                        if (player.Sprite.Position.Y >= Sprite.Position.Y && Sprite.Position.Y + speed < (gs.rectScreen.Height - ((float)Sprite.Height / 2.0f)))
+                        if (player.Sprite.Position.Y >= Sprite.Position.Y && Sprite.Position.Y + speed < (gs.rectScreen.Height - (Sprite.Height / 2.0f)))
                             Sprite.Position.Y += speed;
                         else if (player.Sprite.Position.Y < Sprite.Position.Y && Sprite.Position.Y >= (sprite.Height) / 2.0f)
                             Sprite.Position.Y -= speed;
                     }
                     if (Math.Abs(player.Sprite.Position.X - Sprite.Position.X) > 2.0f)
                     {
-                        if (player.Sprite.Position.X >= Sprite.Position.X && Sprite.Position.X + speed < (gs.rectScreen.Width - ((float)Sprite.Width)))
+                        if (player.Sprite.Position.X >= Sprite.Position.X && Sprite.Position.X + speed < (gs.rectScreen.Width - (Sprite.Width)))
                             Sprite.Position.X += speed;
                         else if (player.Sprite.Position.X < Sprite.Position.X && Sprite.Position.X >= gs.rectScreen.Width / 7.0f * 5)
                             Sprite.Position.X -= speed;

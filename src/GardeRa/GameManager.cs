@@ -37,52 +37,52 @@ namespace GardeRa
         public GameManager(GameFrameworkSample gs, string name) : base(gs, name)
 		{
             spriteTitle = new SimpleSprite(gs.Graphics, gs.textureTitle);
-            spriteTitle.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureTitle.Width / 2);
-            spriteTitle.Position.Y = (gs.rectScreen.Height / 2) - ((int)gs.textureTitle.Height);
+            spriteTitle.Position.X = (gs.rectScreen.Width / 2) - (gs.textureTitle.Width / 2);
+            spriteTitle.Position.Y = (gs.rectScreen.Height / 2) - (gs.textureTitle.Height);
 
             spritePressStart = new SimpleSprite(gs.Graphics, gs.texturePressStart);
-            spritePressStart.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.texturePressStart.Width / 2);
-            spritePressStart.Position.Y = (gs.rectScreen.Height / 2) + ((int)gs.texturePressStart.Height);
+            spritePressStart.Position.X = (gs.rectScreen.Width / 2) - (gs.texturePressStart.Width / 2);
+            spritePressStart.Position.Y = (gs.rectScreen.Height / 2) + (gs.texturePressStart.Height);
 
             spriteGameOver = new SimpleSprite(gs.Graphics, gs.textureGameOver);
-            spriteGameOver.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureGameOver.Width / 2);
-            spriteGameOver.Position.Y = (gs.rectScreen.Height / 2) - ((int)gs.textureGameOver.Height);
+            spriteGameOver.Position.X = (gs.rectScreen.Width / 2) - (gs.textureGameOver.Width / 2);
+            spriteGameOver.Position.Y = (gs.rectScreen.Height / 2) - (gs.textureGameOver.Height);
 
             spriteGameClear = new SimpleSprite(gs.Graphics, gs.textureGameClear);
-            spriteGameClear.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureGameClear.Width / 2);
-            spriteGameClear.Position.Y = (gs.rectScreen.Height / 2) - ((int)gs.textureGameClear.Height);
+            spriteGameClear.Position.X = (gs.rectScreen.Width / 2) - (gs.textureGameClear.Width / 2);
+            spriteGameClear.Position.Y = (gs.rectScreen.Height / 2) - (gs.textureGameClear.Height);
 
             spriteContinue = new SimpleSprite(gs.Graphics, gs.textureContinue);
-            spriteContinue.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureContinue.Width / 2);
-            spriteContinue.Position.Y = (gs.rectScreen.Height / 2) - ((int)gs.textureContinue.Height);
+            spriteContinue.Position.X = (gs.rectScreen.Width / 2) - (gs.textureContinue.Width / 2);
+            spriteContinue.Position.Y = (gs.rectScreen.Height / 2) - (gs.textureContinue.Height);
 
             spriteFinger = new SimpleSprite(gs.Graphics, gs.textureFinger);
-            spriteFinger.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureYes.Width) -((int)gs.textureFinger.Width)-100;
+            spriteFinger.Position.X = (gs.rectScreen.Width / 2) - (gs.textureYes.Width) -(gs.textureFinger.Width)-100;
             spriteFinger.Position.Y = (gs.rectScreen.Height / 2) + 30;
 
             spriteYes = new SimpleSprite(gs.Graphics, gs.textureYes);
-            spriteYes.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureYes.Width)-50;
+            spriteYes.Position.X = (gs.rectScreen.Width / 2) - (gs.textureYes.Width)-50;
             spriteYes.Position.Y = (gs.rectScreen.Height / 2) + 30;
 
             spriteNo = new SimpleSprite(gs.Graphics, gs.textureNo);
-            spriteNo.Position.X = (gs.rectScreen.Width / 2) + ((int)gs.textureNo.Width)+50;
+            spriteNo.Position.X = (gs.rectScreen.Width / 2) + (gs.textureNo.Width)+50;
             spriteNo.Position.Y = (gs.rectScreen.Height / 2) + 30;
 
             spriteMenu = new SimpleSprite(gs.Graphics, gs.textureMenu);
             spriteMenu.Position.X = (gs.rectScreen.Width / 2);
-            spriteMenu.Position.Y = (gs.rectScreen.Height / 2) - ((int)gs.textureMenu.Height/2);
+            spriteMenu.Position.Y = (gs.rectScreen.Height / 2) - (gs.textureMenu.Height/2);
 
             spriteDifficulty = new SimpleSprite(gs.Graphics, gs.textureDifficulty);
-            spriteDifficulty.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureDifficulty.Width / 2);
-            spriteDifficulty.Position.Y = (gs.rectScreen.Height / 2) - ((int)gs.textureDifficulty.Height / 2);
+            spriteDifficulty.Position.X = (gs.rectScreen.Width / 2) - (gs.textureDifficulty.Width / 2);
+            spriteDifficulty.Position.Y = (gs.rectScreen.Height / 2) - (gs.textureDifficulty.Height / 2);
 
             spriteEndRoll = new SimpleSprite(gs.Graphics, gs.textureEndRoll);
-            spriteEndRoll.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureEndRoll.Width / 2);
-            spriteEndRoll.Position.Y = (gs.rectScreen.Height) + ((int)gs.textureEndRoll.Height);
+            spriteEndRoll.Position.X = (gs.rectScreen.Width / 2) - (gs.textureEndRoll.Width / 2);
+            spriteEndRoll.Position.Y = (gs.rectScreen.Height) + (gs.textureEndRoll.Height);
 
             spriteContinued = new SimpleSprite(gs.Graphics, gs.textureContinued);
-            spriteContinued.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureContinued.Width / 2);
-            spriteContinued.Position.Y = (gs.rectScreen.Height) + ((int)gs.textureContinued.Height);
+            spriteContinued.Position.X = (gs.rectScreen.Width / 2) - (gs.textureContinued.Width / 2);
+            spriteContinued.Position.Y = (gs.rectScreen.Height) + (gs.textureContinued.Height);
 
         }
 
@@ -121,13 +121,13 @@ namespace GardeRa
                 case GameFrameworkSample.StepType.Difficulty:
                     {
                         //選択
-                        spriteFinger.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureDifficulty.Width)- 10;
-                        spriteFinger.Position.Y = spriteDifficulty.Position.Y + difficulty * ((int)gs.textureDifficulty.Height + 30) / 5;
+                        spriteFinger.Position.X = (gs.rectScreen.Width / 2) - (gs.textureDifficulty.Width)- 10;
+                        spriteFinger.Position.Y = spriteDifficulty.Position.Y + difficulty * (gs.textureDifficulty.Height + 30) / 5;
                         //下
                         if (((gs.PadData.ButtonsDown & (GamePadButtons.Down)) != 0 || gs.PadData.AnalogLeftY > 0f) && difficulty < 4 && menuCheck > 10)
                         {
                             gs.soundPlayerButton.Play();
-                            spriteFinger.Position.Y += ((int)gs.textureDifficulty.Height + 30) / 5;
+                            spriteFinger.Position.Y += (gs.textureDifficulty.Height + 30) / 5;
                             difficulty++;
                             menuCheck = 0;
                         }
@@ -135,7 +135,7 @@ namespace GardeRa
                         if (((gs.PadData.ButtonsDown & (GamePadButtons.Up)) != 0 || gs.PadData.AnalogLeftY < 0f) && difficulty > 0 && menuCheck > 10)
                         {
                             gs.soundPlayerButton.Play();
-                            spriteFinger.Position.Y -= ((int)gs.textureDifficulty.Height-30) / 5;
+                            spriteFinger.Position.Y -= (gs.textureDifficulty.Height-30) / 5;
                             difficulty--;
                             menuCheck = 0;
                         }
@@ -210,13 +210,13 @@ namespace GardeRa
                 case GameFrameworkSample.StepType.Menu:
                     {
                         //選択
-                        spriteFinger.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureFinger.Width)-30;
-                        spriteFinger.Position.Y = spriteMenu.Position.Y + menu * ((int)gs.textureMenu.Height + 12) / 3;
+                        spriteFinger.Position.X = (gs.rectScreen.Width / 2) - (gs.textureFinger.Width)-30;
+                        spriteFinger.Position.Y = spriteMenu.Position.Y + menu * (gs.textureMenu.Height + 12) / 3;
                         //下
                         if (((gs.PadData.ButtonsDown & (GamePadButtons.Down)) != 0 || gs.PadData.AnalogLeftY > 0f) && menu < 2 && menuCheck > 10)
                         {
                             gs.soundPlayerButton.Play();
-                            spriteFinger.Position.Y += ((int)gs.textureMenu.Height + 12) / 3;
+                            spriteFinger.Position.Y += (gs.textureMenu.Height + 12) / 3;
                             menu++;
                             menuCheck = 0;
                         }
@@ -224,7 +224,7 @@ namespace GardeRa
                         if (((gs.PadData.ButtonsDown & (GamePadButtons.Up)) != 0 || gs.PadData.AnalogLeftY < 0f) && menu > 0 && menuCheck > 10)
                         {
                             gs.soundPlayerButton.Play();
-                            spriteFinger.Position.Y -= ((int)gs.textureMenu.Height - 12) / 3;
+                            spriteFinger.Position.Y -= (gs.textureMenu.Height - 12) / 3;
                             menu--;
                             menuCheck = 0;
                         }
@@ -339,7 +339,7 @@ namespace GardeRa
                     {
                         gs.debugString.WriteLine("GameClear");
 
-                        if (spriteEndRoll.Position.Y >= -(int)gs.textureEndRoll.Height)
+                        if (spriteEndRoll.Position.Y >= -gs.textureEndRoll.Height)
                         {
                             spriteEndRoll.Position.Y -= 2;
                         }
@@ -349,7 +349,7 @@ namespace GardeRa
                             {
                                 allFinish = true;
                             }
-                            else if (spriteContinued.Position.Y >= -(int)gs.textureContinued.Height)
+                            else if (spriteContinued.Position.Y >= -gs.textureContinued.Height)
                             {
                                 spriteContinued.Position.Y -= 2;
                             }
@@ -364,11 +364,11 @@ namespace GardeRa
 
 
                             allFinish = false;
-                            spriteEndRoll.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureEndRoll.Width / 2);
-                            spriteEndRoll.Position.Y = (gs.rectScreen.Height) + ((int)gs.textureEndRoll.Height);
+                            spriteEndRoll.Position.X = (gs.rectScreen.Width / 2) - (gs.textureEndRoll.Width / 2);
+                            spriteEndRoll.Position.Y = (gs.rectScreen.Height) + (gs.textureEndRoll.Height);
 
-                            spriteContinued.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureContinued.Width / 2);
-                            spriteContinued.Position.Y = (gs.rectScreen.Height) + ((int)gs.textureContinued.Height);
+                            spriteContinued.Position.X = (gs.rectScreen.Width / 2) - (gs.textureContinued.Width / 2);
+                            spriteContinued.Position.Y = (gs.rectScreen.Height) + (gs.textureContinued.Height);
 
                             gs.Score += (int)gs.difficult * 3000;
                             gs.soundPlayerButton.Play();
@@ -391,7 +391,7 @@ namespace GardeRa
 
                         if (conti == 0)
                         {
-                            spriteFinger.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureYes.Width) - ((int)gs.textureFinger.Width) - 100;
+                            spriteFinger.Position.X = (gs.rectScreen.Width / 2) - (gs.textureYes.Width) - (gs.textureFinger.Width) - 100;
                         }
 
                         spriteFinger.Position.Y = spriteYes.Position.Y;
@@ -400,7 +400,7 @@ namespace GardeRa
                         if (((gs.PadData.ButtonsDown & (GamePadButtons.Right)) != 0 || gs.PadData.AnalogLeftX > 0f) && menuCheck > 10 && conti < 1)
                         {
                             gs.soundPlayerButton.Play();
-                            spriteFinger.Position.X = (gs.rectScreen.Width / 2) + ((int)gs.textureFinger.Width);
+                            spriteFinger.Position.X = (gs.rectScreen.Width / 2) + (gs.textureFinger.Width);
                             conti++;
                             menuCheck = 0;
                         }
@@ -408,7 +408,7 @@ namespace GardeRa
                         if (((gs.PadData.ButtonsDown & (GamePadButtons.Left)) != 0 || gs.PadData.AnalogLeftX < 0f) && menuCheck > 10 && conti > 0)
                         {
                             gs.soundPlayerButton.Play();
-                            spriteFinger.Position.X = (gs.rectScreen.Width / 2) - ((int)gs.textureYes.Width) - ((int)gs.textureFinger.Width) - 100;
+                            spriteFinger.Position.X = (gs.rectScreen.Width / 2) - (gs.textureYes.Width) - (gs.textureFinger.Width) - 100;
                             conti--;
                             menuCheck = 0;
                         }

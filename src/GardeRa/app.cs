@@ -144,14 +144,14 @@ namespace GardeRa
                         if (Sprite.HP > 1500 * HP)
                         {
 						    gs.Root.Search("bossBulletManager")
-							    .AddChild(new BossBullet(gs, "bossBullet", gs.textureBossBullet, new Vector3((float)sprite.Position.X, (float)sprite.Position.Y, 0.5f), direction));
+							    .AddChild(new BossBullet(gs, "bossBullet", gs.textureBossBullet, new Vector3(sprite.Position.X, sprite.Position.Y, 0.5f), direction));
                         }
                         else if (Sprite.HP > 500 * HP)
                         {
                             gs.Root.Search("bossBulletManager")
-                            .AddChild(new BossBullet(gs, "bossBullet", gs.textureBossBullet, new Vector3((float)sprite.Position.X, (float)sprite.Position.Y - sprite.Height/4, 0.5f), direction));
+                            .AddChild(new BossBullet(gs, "bossBullet", gs.textureBossBullet, new Vector3(sprite.Position.X, sprite.Position.Y - sprite.Height/4, 0.5f), direction));
                             gs.Root.Search("bossBulletManager")
-                            .AddChild(new BossBullet(gs, "bossBullet", gs.textureBossBullet, new Vector3((float)sprite.Position.X, (float)sprite.Position.Y + sprite.Height/4, 0.5f), direction));
+                            .AddChild(new BossBullet(gs, "bossBullet", gs.textureBossBullet, new Vector3(sprite.Position.X, sprite.Position.Y + sprite.Height/4, 0.5f), direction));
                         }
                         else
                         {
@@ -413,7 +413,7 @@ namespace GardeRa
                     direction.Y = player.Sprite.Position.Y - sprite.Position.Y;
                     direction = direction.Normalize();
                     gs.Root.Search("enemyBulletManager")
-                    .AddChild(new EnemyBullet(gs, "enemyBullet", gs.textureEnemyBullet, new Vector3((float)sprite.Position.X, (float)sprite.Position.Y, 0.5f), direction));
+                    .AddChild(new EnemyBullet(gs, "enemyBullet", gs.textureEnemyBullet, new Vector3(sprite.Position.X, sprite.Position.Y, 0.5f), direction));
                 }
                 ++cnt;
             }
@@ -482,7 +482,7 @@ namespace GardeRa
                     direction = direction.Normalize();
                     gs.Root.Search("enemy2BulletManager").AddChild
                         (new Enemy2Bullet(gs, "enemy2Bullet", gs.textureEnemy2Bullet, 
-                        new Vector3((float)sprite.Position.X, (float)sprite.Position.Y, 0.5f), direction));
+                        new Vector3(sprite.Position.X, sprite.Position.Y, 0.5f), direction));
                 }
                 ++cnt;
             }
