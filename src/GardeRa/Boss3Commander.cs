@@ -21,7 +21,7 @@ namespace GardeRa
                 && gs.Score >= gs.dif.boss3CommF
                 && gs.bossNum == GameFrameworkSample.BossNum.Third && counter == 0)
             {
-                SetBgm bgmSet = new SetBgm(gs, GameFrameworkSample.Bgms.Boss);
+                new SetBgm(gs, GameFrameworkSample.Bgms.Boss);
                 Global.enemyCommander = gs.dif.enemyCommF * 2;
                 Vector3 position;
                 position.X = gs.rectScreen.Width + 32;

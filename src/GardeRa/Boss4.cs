@@ -503,7 +503,7 @@ namespace GardeRa
                 && gs.bossNum == GameFrameworkSample.BossNum.Last
                 && counter == 0)
             {
-                SetBgm setBgm = new SetBgm(gs, GameFrameworkSample.Bgms.LastBoss);
+                new SetBgm(gs, GameFrameworkSample.Bgms.LastBoss);
                 Global.enemyCommander = 0;
 
                 Vector3 position;

@@ -16,29 +16,29 @@ namespace GardeRa
                     gs.bossNum = GameFrameworkSample.BossNum.Second;
                     gs.textureBoss = new Texture2D("/Application/resources/Boss2.png", false);
                     gs.textureBossBullet = new Texture2D("/Application/resources/BossBulletCircle.png", false);
-                    SetBgm bgmSet = new SetBgm(gs, GameFrameworkSample.Bgms.Game);
+                    new SetBgm(gs, GameFrameworkSample.Bgms.Game);
                     break;
                 case GameFrameworkSample.BossNum.Second:
                     gs.bossNum = GameFrameworkSample.BossNum.Third;
                     gs.textureBossBullet = new Texture2D("/Application/resources/BossBullet.png", false);
-                    SetBgm bgmSet2 = new SetBgm(gs, GameFrameworkSample.Bgms.Game);
+                    new SetBgm(gs, GameFrameworkSample.Bgms.Game);
                     break;
                 case GameFrameworkSample.BossNum.Third:
                     if(gs.difficult == GameFrameworkSample.Difficult.Hard
                         || gs.difficult == GameFrameworkSample.Difficult.Hell)
                     {
                         gs.bossNum = GameFrameworkSample.BossNum.Last;
-                        SetBgm bgmSet3 = new SetBgm(gs, GameFrameworkSample.Bgms.Game);
+                        new SetBgm(gs, GameFrameworkSample.Bgms.Game);
                     }
                     else
                     {
                         gs.Step = GameFrameworkSample.StepType.GameClear;
-                        SetBgm bgmSet3 = new SetBgm(gs, GameFrameworkSample.Bgms.EndRoll);
+                        new SetBgm(gs, GameFrameworkSample.Bgms.EndRoll);
                     }
                     break;
                 case GameFrameworkSample.BossNum.Last:
                     gs.Step = GameFrameworkSample.StepType.GameClear;
-                    SetBgm bgmSet4 = new SetBgm(gs, GameFrameworkSample.Bgms.EndRoll);
+                    new SetBgm(gs, GameFrameworkSample.Bgms.EndRoll);
                     break;
             }
             

@@ -124,7 +124,7 @@ namespace GardeRa
 									gs.NumShips+=1;
 									gs.soundPlayerExplosion.Play();
 									Global.enemyCommander=gs.dif.enemyCommF;
-									var b=new BossDead(gs,gs.bossNum);
+									new BossDead(gs,gs.bossNum);
 								}
 							}
 						}
@@ -190,7 +190,7 @@ namespace GardeRa
 									gs.NumShips+=1;
 									gs.soundPlayerExplosion.Play();
 									Global.enemyCommander=gs.dif.enemyCommF;
-									var b=new BossDead(gs,gs.bossNum);
+									new BossDead(gs,gs.bossNum);
 								}
 							}
 						}
@@ -334,7 +334,7 @@ namespace GardeRa
 									gs.NumShips+=1;
 									gs.soundPlayerExplosion.Play();
 									Global.enemyCommander=gs.dif.enemyCommF;
-									var b=new BossDead(gs,gs.bossNum);
+									new BossDead(gs,gs.bossNum);
 								}
 							}
 						}
@@ -418,7 +418,7 @@ namespace GardeRa
 									gs.NumShips++;
 									gs.soundPlayerExplosion.Play();
 									Global.enemyCommander=gs.dif.enemyCommF;
-									var b=new BossDead(gs,gs.bossNum);
+									new BossDead(gs,gs.bossNum);
 								}
 							}
 						}

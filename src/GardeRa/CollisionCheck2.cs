@@ -156,7 +156,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 									
 									Global.enemyCommander = gs.dif.enemyCommF;
-									BossDead bossDead = new BossDead(this.gs, gs.bossNum);	// クリア用に敵を撃破したことを記録して、撃破記録用のクラスを呼ぶ
+									new BossDead(this.gs, gs.bossNum);	// クリア用に敵を撃破したことを記録して、撃破記録用のクラスを呼ぶ
 								}
 							}
 						}
@@ -257,7 +257,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 								
 									Global.enemyCommander = gs.dif.enemyCommF;
-									BossDead bossDead = new BossDead(this.gs, gs.bossNum);	// クリア用に敵を撃破したことを記録して、撃破記録用のクラスを呼ぶ
+									new BossDead(this.gs, gs.bossNum);	// クリア用に敵を撃破したことを記録して、撃破記録用のクラスを呼ぶ
 								}
 							}
 						}
@@ -476,7 +476,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 									
 									Global.enemyCommander = gs.dif.enemyCommF;
-									BossDead bossDead = new BossDead(this.gs, gs.bossNum);	// クリア用に敵を撃破したことを記録して、撃破記録用のクラスを呼ぶ
+									new BossDead(this.gs, gs.bossNum);	// クリア用に敵を撃破したことを記録して、撃破記録用のクラスを呼ぶ
 								}
 							}
 						}
@@ -602,7 +602,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 									
 									Global.enemyCommander = gs.dif.enemyCommF;
-									BossDead bossDead = new BossDead(this.gs, gs.bossNum);
+									new BossDead(this.gs, gs.bossNum);
 								}
 							}
 						}
@@ -707,7 +707,7 @@ namespace GardeRa
 									gs.soundPlayerExplosion.Play();
 									
 									Global.enemyCommander = gs.dif.enemyCommF;
-									BossDead bossDead = new BossDead(this.gs, gs.bossNum);
+									new BossDead(this.gs, gs.bossNum);
 								}
 							}
 						}

@@ -67,7 +67,7 @@ namespace GardeRa
 											gs.NumShips += 1;
 											gs.soundPlayerExplosion.Play();
 											Global.enemyCommander = gs.dif.enemyCommF;
-                                            BossDead boss = new BossDead(gs, gs.bossNum);
+                                            new BossDead(gs, gs.bossNum);
 										}
 									}
 								}
@@ -130,7 +130,7 @@ namespace GardeRa
 									gs.NumShips += 1;
 									gs.soundPlayerExplosion.Play();
 									Global.enemyCommander = gs.dif.enemyCommF;
-                                    BossDead boss = new BossDead(gs, gs.bossNum);
+                                    new BossDead(gs, gs.bossNum);
 								}
 							}
 						}
@@ -243,7 +243,7 @@ namespace GardeRa
 											gs.NumShips++;
 											gs.soundPlayerExplosion.Play();
 											Global.enemyCommander = gs.dif.enemyCommF;
-                                            BossDead boss = new BossDead(gs, gs.bossNum);
+                                            new BossDead(gs, gs.bossNum);
 										}
 									}
 								}
@@ -303,7 +303,7 @@ namespace GardeRa
 											gs.NumShips += 1;
 											gs.soundPlayerExplosion.Play();
 											Global.enemyCommander = gs.dif.enemyCommF;
-											BossDead boss = new BossDead(gs, gs.bossNum);
+											new BossDead(gs, gs.bossNum);
 										}
 									}
 								}
@@ -371,7 +371,7 @@ namespace GardeRa
 										gs.NumShips += 1;
 										gs.soundPlayerExplosion.Play();
 										Global.enemyCommander = gs.dif.enemyCommF;
-										BossDead boss = new BossDead(gs, gs.bossNum);
+										new BossDead(gs, gs.bossNum);
 									}
 								}
 							}

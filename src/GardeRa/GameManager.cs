@@ -196,7 +196,7 @@ namespace GardeRa
                             gs.Bullets = 5;
                             gs.soundPlayerButton.Play();
 
-                            SetBgm gm = new SetBgm(gs, GameFrameworkSample.Bgms.Game);
+                            new SetBgm(gs, GameFrameworkSample.Bgms.Game);
 
                             gs.m_pause = false;
 
@@ -321,14 +321,14 @@ namespace GardeRa
                             gs.Score += (int)gs.difficult*1000;
 
                             gs.soundPlayerButton.Play();
-                            SetBgm gm = new SetBgm(gs, GameFrameworkSample.Bgms.Top);
+                            new SetBgm(gs, GameFrameworkSample.Bgms.Top);
                             AllDead.allDead(gs);
                             gs.Step = GameFrameworkSample.StepType.Menu;
 
                             gs.bossNum = GameFrameworkSample.BossNum.First;
                             GC.Collect(2);
                             //スコア保存
-                            SaveScore sss = new SaveScore(gs.Score, SaveScore.SaveOrLoad.Save);
+                            new SaveScore(gs.Score, SaveScore.SaveOrLoad.Save);
                             gs.scoreboardDialog.SetScore(gs.Score.ToString());
                             gs.scoreboardDialog.Show();
                             gs.OnUI = true;
@@ -378,7 +378,7 @@ namespace GardeRa
                             gs.bossNum = GameFrameworkSample.BossNum.First;
                             GC.Collect(2);
                             //スコア保存
-                            SaveScore sss = new SaveScore(gs.Score, SaveScore.SaveOrLoad.Save);
+                            new SaveScore(gs.Score, SaveScore.SaveOrLoad.Save);
                             gs.scoreboardDialog.SetScore(gs.Score.ToString());
                             gs.scoreboardDialog.Show();
                             gs.OnUI = true;

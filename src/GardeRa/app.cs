@@ -336,7 +336,7 @@ namespace GardeRa
         {
             if (gs.Step == GameFrameworkSample.StepType.GamePlay && gs.Score >= gs.dif.boss1CommF && counter == 0 && gs.bossNum == GameFrameworkSample.BossNum.First)
             {
-                SetBgm bgm = new SetBgm(gs, GameFrameworkSample.Bgms.Boss);
+                new SetBgm(gs, GameFrameworkSample.Bgms.Boss);
                 Global.enemyCommander = gs.dif.enemyCommF * 2;
                 Vector3 position;
                 position.X = gs.rectScreen.Width + 32;
@@ -348,7 +348,7 @@ namespace GardeRa
             }
             if (gs.Step == GameFrameworkSample.StepType.GamePlay && gs.Score >= gs.dif.boss2CommF && counter == 1 && gs.bossNum == GameFrameworkSample.BossNum.Second)
             {
-                SetBgm bgm = new SetBgm(gs, GameFrameworkSample.Bgms.Boss);
+                new SetBgm(gs, GameFrameworkSample.Bgms.Boss);
                 Global.enemyCommander = gs.dif.enemyCommF * 4;
                 Vector3 position;
                 position.X = gs.rectScreen.Width + 32;
