@@ -2,33 +2,33 @@ namespace GardeRa
 {
     public class Global
     {
-        static int i;
-        static int j;
-        static int k;
-        static int l;
+        static int enemyInterval;
+        static int life;
+        static int laser;
+        static int deadCount;
 
         public static int enemyCommander
 	    {
-            get { return i; }
-            set { i = value; }
+            get { return enemyInterval; }
+            set { enemyInterval = value; }
 	    }
 
         public static int bossLife
         {
-            get { return j; }
-            set { j = value; }
+            get { return life; }
+            set { life = value; }
         }
 
         public static int Laser
         {
-            get { return k; }
-            set { k = value; }
+            get { return laser; }
+            set { laser = value; }
         }
 
         public static int deadCou
         {
-            get { return l; }
-            set { l = value; }
+            get { return deadCount; }
+            set { deadCount = value; }
         }
     }
 }
