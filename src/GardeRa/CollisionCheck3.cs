@@ -43,24 +43,24 @@ namespace GardeRa
 				{
 					if(highBullet.Status == ActorStatus.Action)
 					{
-						foreach(Boss4 test in boss4Manager.Children)
+						foreach(Boss4 boss4 in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Action)
+							if(boss4.Status == ActorStatus.Action)
 							{
-								if(Math.Abs(highBullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+								if(Math.Abs(highBullet.Sprite.Position.X - boss4.Sprite.Position.X) < 16.0f)
 								{
-									if(Math.Abs(highBullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+									if(Math.Abs(highBullet.Sprite.Position.Y - boss4.Sprite.Position.Y) < 45.0f)
 									{
 										highBullet.Status = ActorStatus.Dead;
-										test.Sprite.HP -= 10;
-										Global.bossLife = test.Sprite.HP;
-										if(test.Sprite.HP <= 0)
+										boss4.Sprite.HP -= 10;
+										Global.bossLife = boss4.Sprite.HP;
+										if(boss4.Sprite.HP <= 0)
 										{
-											test.Status = ActorStatus.Dead;
-											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+											boss4.Status = ActorStatus.Dead;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4.Sprite.Position.X), (boss4.Sprite.Position.Y), 0.3f)));
 											for(int i = 0; i < 10; i++)
 											{
-												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(boss4.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), boss4.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
 											}
 											gs.Score += 1000;
 											gs.Bullets += 1;
@@ -103,27 +103,27 @@ namespace GardeRa
 				{
 					if(finishBullet.Status == ActorStatus.Action)
 					{
-						foreach(Boss4 test in boss4Manager.Children)
+						foreach(Boss4 boss4 in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Action)
+							if(boss4.Status == ActorStatus.Action)
 							{
 								if(!(OnHit))
 								{
-									if(Math.Abs(test.Sprite.Position.X - finishBullet.Sprite.Position.X) <= 6.0f)
+									if(Math.Abs(boss4.Sprite.Position.X - finishBullet.Sprite.Position.X) <= 6.0f)
 									{
-										test.Sprite.HP -= 1000;
-										Global.bossLife = test.Sprite.HP;
+										boss4.Sprite.HP -= 1000;
+										Global.bossLife = boss4.Sprite.HP;
 										OnHit = true;
-										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4.Sprite.Position.X), (boss4.Sprite.Position.Y), 0.3f)));
 									}
 								}
-								if(test.Sprite.HP <= 0)
+								if(boss4.Sprite.HP <= 0)
 								{
-									test.Status = ActorStatus.Dead;
-									effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+									boss4.Status = ActorStatus.Dead;
+									effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4.Sprite.Position.X), (boss4.Sprite.Position.Y), 0.3f)));
 									for(int i = 0; i < 10; i++)
 									{
-										gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+										gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(boss4.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), boss4.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
 									}
 									gs.Score += 1000;
 									gs.Bullets += 1;
@@ -199,15 +199,15 @@ namespace GardeRa
 							}
 						}
 						
-						foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
+						foreach(Boss4Bullet boss4Bullet in bossBulletManager4.Children)
 						{
-							if((bul2.Status == ActorStatus.Action) && (Boss4.pattern != Boss4.Pattern.Second)
-								&&(Math.Abs(finishBullet.Sprite.Position.X - bul2.Sprite.Position.X) < 10.0f))
+							if((boss4Bullet.Status == ActorStatus.Action) && (Boss4.pattern != Boss4.Pattern.Second)
+								&&(Math.Abs(finishBullet.Sprite.Position.X - boss4Bullet.Sprite.Position.X) < 10.0f))
 							{
-								bul2.Status = ActorStatus.Dead;
+								boss4Bullet.Status = ActorStatus.Dead;
 								itemGetManager.AddChild(new ItemGet(gs, "itemGet",
-									gs.textureItemGet, new Vector3(bul2.Sprite.Position.X,
-									bul2.Sprite.Position.Y, 0.3f)));
+									gs.textureItemGet, new Vector3(boss4Bullet.Sprite.Position.X,
+									boss4Bullet.Sprite.Position.Y, 0.3f)));
 								gs.Score += 10;
 							}
 						}
@@ -219,24 +219,24 @@ namespace GardeRa
 				{
 					if(bullet.Status == ActorStatus.Action)
 					{
-						foreach(Boss4 test in boss4Manager.Children)
+						foreach(Boss4 boss4 in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Action)
+							if(boss4.Status == ActorStatus.Action)
 							{
-								if(Math.Abs(bullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+								if(Math.Abs(bullet.Sprite.Position.X - boss4.Sprite.Position.X) < 16.0f)
 								{
-									if(Math.Abs(bullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+									if(Math.Abs(bullet.Sprite.Position.Y - boss4.Sprite.Position.Y) < 45.0f)
 									{
 										bullet.Status = ActorStatus.Dead;
-										test.Sprite.HP -= 15;
-										Global.bossLife = test.Sprite.HP;
-										if(test.Sprite.HP <= 0)
+										boss4.Sprite.HP -= 15;
+										Global.bossLife = boss4.Sprite.HP;
+										if(boss4.Sprite.HP <= 0)
 										{
-											test.Status = ActorStatus.Dead;
-											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+											boss4.Status = ActorStatus.Dead;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4.Sprite.Position.X), (boss4.Sprite.Position.Y), 0.3f)));
 											for(int i = 0; i < 10; i++)
 											{
-												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(boss4.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), boss4.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
 											}
 											gs.Score += 1000;
 											gs.Bullets++;
@@ -279,24 +279,24 @@ namespace GardeRa
 				{
 					if(bullet.Status == ActorStatus.Action)
 					{
-						foreach(Boss4 test in boss4Manager.Children)
+						foreach(Boss4 boss4 in boss4Manager.Children)
 						{
-							if(test.Status == ActorStatus.Action)
+							if(boss4.Status == ActorStatus.Action)
 							{
-								if(Math.Abs(bullet.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+								if(Math.Abs(bullet.Sprite.Position.X - boss4.Sprite.Position.X) < 16.0f)
 								{
-									if(Math.Abs(bullet.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+									if(Math.Abs(bullet.Sprite.Position.Y - boss4.Sprite.Position.Y) < 45.0f)
 									{
 										bullet.Status = ActorStatus.Dead;
-										test.Sprite.HP -= 3;
-										Global.bossLife = test.Sprite.HP;
-										if(test.Sprite.HP <= 0)
+										boss4.Sprite.HP -= 3;
+										Global.bossLife = boss4.Sprite.HP;
+										if(boss4.Sprite.HP <= 0)
 										{
-											test.Status = ActorStatus.Dead;
-											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+											boss4.Status = ActorStatus.Dead;
+											effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4.Sprite.Position.X), (boss4.Sprite.Position.Y), 0.3f)));
 											for(int i = 0; i < 10; i++)
 											{
-												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+												gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(boss4.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), boss4.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
 											}
 											gs.Score += 1000;
 											gs.Bullets += 1;
@@ -348,23 +348,23 @@ namespace GardeRa
 							gs.Score += 10;
 						}
 					}
-					foreach(Boss4 test in boss4Manager.Children)
+					foreach(Boss4 boss4 in boss4Manager.Children)
 					{
-						if(test.Status == ActorStatus.Action)
+						if(boss4.Status == ActorStatus.Action)
 						{
-							if(Math.Abs(ball.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
+							if(Math.Abs(ball.Sprite.Position.X - boss4.Sprite.Position.X) < 16.0f)
 							{
-								if(Math.Abs(ball.Sprite.Position.Y - test.Sprite.Position.Y) < 45.0f)
+								if(Math.Abs(ball.Sprite.Position.Y - boss4.Sprite.Position.Y) < 45.0f)
 								{
-									test.Sprite.HP--;
-									Global.bossLife = test.Sprite.HP;
-									if(test.Sprite.HP <= 0)
+									boss4.Sprite.HP--;
+									Global.bossLife = boss4.Sprite.HP;
+									if(boss4.Sprite.HP <= 0)
 									{
-										test.Status = ActorStatus.Dead;
-										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((test.Sprite.Position.X), (test.Sprite.Position.Y), 0.3f)));
+										boss4.Status = ActorStatus.Dead;
+										effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3((boss4.Sprite.Position.X), (boss4.Sprite.Position.Y), 0.3f)));
 										for(int i = 0; i < 10; i++)
 										{
-											gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(test.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), test.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
+											gs.Root.Search("itemManager").AddChild(new Item(gs, "item", gs.textureItem2, new Vector3(boss4.Sprite.Position.X + (float)((60.0*Math.Cos(Math.PI/180.0*i*36)) - (i*Math.PI)), boss4.Sprite.Position.Y + (float)((60.0*Math.Sin(Math.PI/180.0*i*36)) + (i*Math.PI)), 0.2f)));
 										}
 										gs.Score += 1000;
 										gs.Bullets += 1;
@@ -415,13 +415,13 @@ namespace GardeRa
 					}
 					
 					//プレイヤーとボスとの当たり判定
-					foreach(Boss4 test in boss4Manager.Children)
+					foreach(Boss4 boss4 in boss4Manager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (test.Status == ActorStatus.Action) 
-							&&(Math.Abs(player.Sprite.Position.X - test.Sprite.Position.X) < 16.0f)
-							&&(Math.Abs(player.Sprite.Position.Y - test.Sprite.Position.Y) < 48.0f))
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (boss4.Status == ActorStatus.Action) 
+							&&(Math.Abs(player.Sprite.Position.X - boss4.Sprite.Position.X) < 16.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - boss4.Sprite.Position.Y) < 48.0f))
 						{
-							test.Sprite.HP -= 100;
+							boss4.Sprite.HP -= 100;
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -455,13 +455,13 @@ namespace GardeRa
 					}
 					
 					//プレイヤーと弾の当たり判定
-					foreach(EnemyBullet bul in enemyBulletManager.Children)
+					foreach(EnemyBullet enemyBullet in enemyBulletManager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul.Status == ActorStatus.Action) 
-							&&(Math.Abs(player.Sprite.Position.X - bul.Sprite.Position.X) < 16.0f)
-							&&(Math.Abs(player.Sprite.Position.Y - bul.Sprite.Position.Y) < 16.0f))
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (enemyBullet.Status == ActorStatus.Action) 
+							&&(Math.Abs(player.Sprite.Position.X - enemyBullet.Sprite.Position.X) < 16.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - enemyBullet.Sprite.Position.Y) < 16.0f))
 						{
-							bul.Status = ActorStatus.Dead;
+							enemyBullet.Status = ActorStatus.Dead;
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -470,13 +470,13 @@ namespace GardeRa
 					}
 					
 					//プレイヤーとボスの弾の当たり判定(ビーム以外)
-					foreach(Boss4Bullet bul2 in bossBulletManager4.Children)
+					foreach(Boss4Bullet boss4Bullet in bossBulletManager4.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul2.Status == ActorStatus.Action) && (Boss4.pattern != Boss4.Pattern.Second)
-							&&(Math.Abs(player.Sprite.Position.X - bul2.Sprite.Position.X) <= 12.0f)
-							&&(Math.Abs(player.Sprite.Position.Y - bul2.Sprite.Position.Y) <= 12.0f))
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (boss4Bullet.Status == ActorStatus.Action) && (Boss4.pattern != Boss4.Pattern.Second)
+							&&(Math.Abs(player.Sprite.Position.X - boss4Bullet.Sprite.Position.X) <= 12.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - boss4Bullet.Sprite.Position.Y) <= 12.0f))
 						{
-							bul2.Status = ActorStatus.Dead;
+							boss4Bullet.Status = ActorStatus.Dead;
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
 							gs.soundPlayerExplosion.Play();
@@ -485,10 +485,10 @@ namespace GardeRa
 					}
 					
 					//プレイヤーとレーザーの当たり判定
-					foreach(BossLaser bul3 in bossLaserManager.Children)
+					foreach(BossLaser bossLaser in bossLaserManager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul3.Status == ActorStatus.Action) && (bul3.Sprite.Scale.Y >= 5.0f)
-							&&(Math.Abs(player.Sprite.Position.Y - bul3.Sprite.Position.Y) <= 50.0f))
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bossLaser.Status == ActorStatus.Action) && (bossLaser.Sprite.Scale.Y >= 5.0f)
+							&&(Math.Abs(player.Sprite.Position.Y - bossLaser.Sprite.Position.Y) <= 50.0f))
 						{
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
@@ -498,11 +498,11 @@ namespace GardeRa
 					}
 					
 					//プレイヤーとプラズマの当たり判定
-					foreach(BossPlasma bul4 in bossPlasmaManager.Children)
+					foreach(BossPlasma bossPlasma in bossPlasmaManager.Children)
 					{
-						if((player.playerStatus == Player.PlayerStatus.Normal) && (bul4.Status == ActorStatus.Action) && (bul4.Sprite.Scale.X >= 3.0f)
-							&&((Math.Pow(player.Sprite.Position.X - bul4.Sprite.Position.X,2)) <= (40.0f*40.0f)+(50.0f*50.0f))
-							&&((Math.Pow(player.Sprite.Position.Y - bul4.Sprite.Position.Y,2)) <= (40.0f*40.0f)+(50.0f*50.0f)))
+						if((player.playerStatus == Player.PlayerStatus.Normal) && (bossPlasma.Status == ActorStatus.Action) && (bossPlasma.Sprite.Scale.X >= 3.0f)
+							&&((Math.Pow(player.Sprite.Position.X - bossPlasma.Sprite.Position.X,2)) <= (40.0f*40.0f)+(50.0f*50.0f))
+							&&((Math.Pow(player.Sprite.Position.Y - bossPlasma.Sprite.Position.Y,2)) <= (40.0f*40.0f)+(50.0f*50.0f)))
 						{
 							effManager.AddChild(new Explosion(gs, "explosion", gs.textureExplosion, new Vector3(player.Sprite.Position.X, player.Sprite.Position.Y, 0.3f)));
 							player.playerStatus = Player.PlayerStatus.Explosion;
