@@ -56,13 +56,13 @@ namespace GardeRa
                 else if (cnt % 10 == 0)
                 {
                     GameActor player = (GameActor)gs.Root.Search("Player");
-                    Vector2 HPos;
-                    HPos.X = player.Sprite.Position.X - this.sprite.Position.X;
-                    HPos.Y = player.Sprite.Position.Y - this.sprite.Position.Y;
-                    HPos = HPos.Normalize();
+                    Vector2 direction;
+                    direction.X = player.Sprite.Position.X - this.sprite.Position.X;
+                    direction.Y = player.Sprite.Position.Y - this.sprite.Position.Y;
+                    direction = direction.Normalize();
 
                     gs.Root.Search("enemy3BulletManager").AddChild(new Enemy3Bullet(gs, "enemy3Bullet", gs.textureEnemy3Bullet,
-                        new Vector3(this.sprite.Position.X, this.sprite.Position.Y, 0.5f), HPos));
+                        new Vector3(this.sprite.Position.X, this.sprite.Position.Y, 0.5f), direction));
                     Sprite.Half = true;
                     if (cnt == 600)
                     {
