@@ -9,7 +9,7 @@ namespace GardeRa
 	// ライフバー処理
 	public class LifeBar : GameActor
 	{
-		private float cnt;
+		private float maxLife;
 
 		private float bossLife = 0;
 
@@ -22,7 +22,7 @@ namespace GardeRa
 			Sprite.Scale.Y = 5.0f;
 			sprite.Center.Y = 0.5f;
 			idNum++;
-			cnt = (float)HP;
+			maxLife = HP;
 			sprite.Position = position;
 		}
 			
@@ -36,7 +36,7 @@ namespace GardeRa
 
 			bossLife = Global.bossLife;
 
-			sprite.Scale.X = (bossLife / cnt) * gs.rectScreen.Width;
+			sprite.Scale.X = (bossLife / maxLife) * gs.rectScreen.Width;
 
 			if (bossLife <= 0)
 			{
