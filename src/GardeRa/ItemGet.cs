@@ -17,7 +17,7 @@ namespace GardeRa
         {
             Name = name + idNum.ToString();
             this.sprite = new SimpleSprite(gs.Graphics, textrue);
-            this.sprite.Center.X = 0.5f;;
+            this.sprite.Center.X = 0.5f;
             this.sprite.Center.Y = 0.5f;
             idNum++;
 
