@@ -399,7 +399,7 @@ namespace GardeRa.Tests
 
 		static bool Saved(int score)
 		{
-			return new SaveScore(0, SaveScore.SaveOrLoad.Load).scoresObj1._score.Contains(score);
+			return new SaveScore(0, SaveScore.SaveOrLoad.Load).scores._score.Contains(score);
 		}
 
 		[Fact]

@@ -81,7 +81,7 @@ namespace GardeRa.Tests
 
 	public class SaveScoreTests
 	{
-		static int[] Load() => new SaveScore(0, SaveScore.SaveOrLoad.Load).scoresObj1._score;
+		static int[] Load() => new SaveScore(0, SaveScore.SaveOrLoad.Load).scores._score;
 
 		[Fact]
 		public void EmptyThenFillsSlotsAndKeepsTheHighest()
@@ -91,7 +91,7 @@ namespace GardeRa.Tests
 
 			for (int i = 1; i <= SaveScore.Slots; i++)
 				new SaveScore(i * 100, SaveScore.SaveOrLoad.Save);
-			var saved = new SaveScore(0, SaveScore.SaveOrLoad.Load).scoresObj1;	// read back from the file
+			var saved = new SaveScore(0, SaveScore.SaveOrLoad.Load).scores;	// read back from the file
 			Assert.Equal(Enumerable.Range(1, SaveScore.Slots).Select(i => i * 100), saved._score);
 			Assert.All(saved._dateTime, d => Assert.Equal(DateTime.Now.Date, d.Date));
 

@@ -22,11 +22,11 @@ namespace GardeRa
 			score = new System.Collections.Generic.List<int> ();
 			scoreBU = new System.Collections.Generic.List<int> ();
 			date = new System.Collections.Generic.List<DateTime> ();
-			for (int i = 0; i < ss.scoresObj1._score.Length; i++) {
-				if (ss.scoresObj1._score [i] != 0) {
-					score.Add (ss.scoresObj1._score [i]);
-					scoreBU.Add (ss.scoresObj1._score [i]);
-					date.Add (ss.scoresObj1._dateTime [i]);
+			for (int i = 0; i < ss.scores._score.Length; i++) {
+				if (ss.scores._score [i] != 0) {
+					score.Add (ss.scores._score [i]);
+					scoreBU.Add (ss.scores._score [i]);
+					date.Add (ss.scores._dateTime [i]);
 				}
 			}
 			dateNum = new int[score.Count];

@@ -24,7 +24,7 @@ namespace GardeRa
 		// 端末では /Documents/score.xml。ここでは実行ファイルの隣の Documents/ がその書き込めるフォルダ
 		public static readonly string FileName = Path.Combine(AppContext.BaseDirectory, "Documents", "score.xml");
 
-		public Scores scoresObj1;
+		public Scores scores;
 
 		public SaveScore(int score, SaveOrLoad saveOrLoad)
 		{
@@ -32,37 +32,37 @@ namespace GardeRa
 			if (File.Exists(FileName))
 			{
 				using (var stream = File.OpenRead(FileName))
-					scoresObj1 = (Scores)serializer.Deserialize(stream);
+					scores = (Scores)serializer.Deserialize(stream);
 			}
 			else
 			{
-				scoresObj1 = new Scores();	// まだスコアがない
+				scores = new Scores();	// まだスコアがない
 			}
 
 			if (saveOrLoad == SaveOrLoad.Save)
 			{
 				// 空きの枠、なければこのスコアより低い枠のうち一番低いものに入れる
-				int slot = Array.IndexOf(scoresObj1._score, 0);
+				int slot = Array.IndexOf(scores._score, 0);
 				if (slot < 0)
 				{
 					int lowest = 0;
-					for (int i = 1; i < scoresObj1._score.Length; i++)
+					for (int i = 1; i < scores._score.Length; i++)
 					{
-						if (scoresObj1._score[i] < scoresObj1._score[lowest])
+						if (scores._score[i] < scores._score[lowest])
 							lowest = i;
 					}
-					if (scoresObj1._score[lowest] < score)
+					if (scores._score[lowest] < score)
 						slot = lowest;
 				}
 				if (slot >= 0)
 				{
-					scoresObj1._score[slot] = score;
-					scoresObj1._dateTime[slot] = DateTime.Now;
+					scores._score[slot] = score;
+					scores._dateTime[slot] = DateTime.Now;
 				}
 
 				Directory.CreateDirectory(Path.GetDirectoryName(FileName));
 				using (var stream = File.Create(FileName))
-					serializer.Serialize(stream, scoresObj1);
+					serializer.Serialize(stream, scores);
 			}
 		}
 	}
