@@ -28,7 +28,7 @@ namespace GardeRa.Tests
 			Global.enemyCommander = Global.bossLife = Global.Laser = Global.deadCou = 0;
 			Boss4.Complete = false;
 			Boss4.ChildDead = true;
-			Boss4Bullet.laseDead = true;
+			Boss4Bullet.laserDead = true;
 			Enemy2Commander.FromTop = false;
 			foreach (Type type in typeof(GameFrameworkSample).Assembly.GetTypes())
 				type.GetField("cnt", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, 0);

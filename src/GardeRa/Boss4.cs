@@ -334,7 +334,7 @@ namespace GardeRa
         private int bornCou = 0;
         private Vector2 trans;
 
-        public static bool laseDead = true;
+        public static bool laserDead = true;
 
         public Boss4Bullet(GameFrameworkSample gs, string name, Texture2D textrue, Vector3 position, int HP)
             : base(gs, name)
@@ -473,11 +473,11 @@ namespace GardeRa
                             Status = ActorStatus.Dead;
                         }
 
-                        if (Global.deadCou >= 1000 && laseDead)
+                        if (Global.deadCou >= 1000 && laserDead)
                         {
                             Global.deadCou = 0;
                             gs.Root.Search("bossLaserManager").AddChild(new BossLaser(gs, "bossLaser", gs.textureBossLaser, new Vector3(0, player.Sprite.Position.Y, 0.7f), 200));
-                            laseDead = false;
+                            laserDead = false;
                         }
 
                         break;

@@ -29,7 +29,7 @@ namespace GardeRa
             {
                 if (this.Sprite.HP <= 0)
                 {
-                    Boss4Bullet.laseDead = true;
+                    Boss4Bullet.laserDead = true;
                     Status = ActorStatus.Dead;
                 }
                 if (Sprite.Scale.Y <= 5.0f && (cnt > 5) )
