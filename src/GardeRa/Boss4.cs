@@ -79,11 +79,11 @@ namespace GardeRa
                     pattern = Pattern.Second;
                     if (check == 0)
                     {
-                        Actor mana = gs.Root.Search("bossBullet4Manager");
-                        foreach (Boss4Bullet child4 in mana.Children)
+                        Actor bossBullet4Manager = gs.Root.Search("bossBullet4Manager");
+                        foreach (Boss4Bullet bullet in bossBullet4Manager.Children)
                         {
-                            if (child4.Status == ActorStatus.Action)
-                                child4.Status = ActorStatus.Dead;
+                            if (bullet.Status == ActorStatus.Action)
+                                bullet.Status = ActorStatus.Dead;
                         }
                         check++;
                     }
@@ -221,13 +221,13 @@ namespace GardeRa
 
                         if (cnt % 20 == 0)
                         {
-                            Vector2 v2;
+                            Vector2 direction;
 
-                            v2.X = player.Sprite.Position.X - sprite.Position.X;
-                            v2.Y = player.Sprite.Position.Y - sprite.Position.Y;
+                            direction.X = player.Sprite.Position.X - sprite.Position.X;
+                            direction.Y = player.Sprite.Position.Y - sprite.Position.Y;
 
-                            v2 = v2.Normalize();
-                            gs.Root.Search("enemyBulletManager").AddChild(new EnemyBullet(gs, "enemyBullet", gs.textureEnemyBullet, new Vector3(sprite.Position.X, sprite.Position.Y, 0.5f), v2));
+                            direction = direction.Normalize();
+                            gs.Root.Search("enemyBulletManager").AddChild(new EnemyBullet(gs, "enemyBullet", gs.textureEnemyBullet, new Vector3(sprite.Position.X, sprite.Position.Y, 0.5f), direction));
                         }
                         break;
 
