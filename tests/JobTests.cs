@@ -519,6 +519,11 @@ namespace GardeRa.Tests
 			Assert.Equal(Step.Menu, gs.Step);	// not to the title: the menu swallowed that Back
 			Assert.False(gs.OnUI);
 			Assert.Contains("resources/Menu.png", gs.Shown());
+
+			gs.Frames("Back Enter", "");	// opened in the same frame, then hidden by the Back release
+			Assert.Equal(Step.Menu, gs.Step);
+			Assert.False(gs.OnUI);
+			Assert.Contains("resources/Menu.png", gs.Shown());
 		}
 
 		static string[] Ranks(GameFrameworkSample gs)

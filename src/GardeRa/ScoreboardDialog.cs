@@ -37,6 +37,12 @@ namespace GardeRa
 					Close();
 				}
 			};
+			// Close を通らずに隠されたとき（Back を離したとき）もメニューへ戻る
+			Hidden += (object sender, DialogEventArgs e) => {
+				if (!gs.UItoMenu) {
+					gs.Step = GameFrameworkSample.StepType.Menu;
+				}
+			};
 		}
 
 		public void SetScore(string score)
