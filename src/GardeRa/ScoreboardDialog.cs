@@ -37,11 +37,9 @@ namespace GardeRa
 					Close();
 				}
 			};
-			// Close を通らずに隠されたとき（Back を離したとき）もメニューへ戻る
+			// どう隠されても（Close でも Back を離したときでも）メニューへ戻る。OnUI は GameFrameworkSample が下ろす
 			Hidden += (object sender, DialogEventArgs e) => {
-				if (!gs.UItoMenu) {
-					gs.Step = GameFrameworkSample.StepType.Menu;
-				}
+				gs.Step = GameFrameworkSample.StepType.Menu;
 			};
 		}
 
@@ -64,12 +62,10 @@ namespace GardeRa
 			}
 		}
 
-		// メニューへ戻る。UItoMenu で閉じたときの押下をメニューが読み捨てる
+		// 閉じてメニューへ戻る。UItoMenu で閉じたときの押下をメニューが読み捨てる
 		void Close()
 		{
 			timer = 0;
-			gs.Step = GameFrameworkSample.StepType.Menu;
-			gs.OnUI = false;
 			gs.UItoMenu = true;
 			Hide();
 		}
